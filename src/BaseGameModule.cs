@@ -1,0 +1,12 @@
+public class BaseGameModule : IGameModule
+{
+    public virtual void Init()
+    {
+    }
+    public virtual void Uninit()
+    {
+    }
+    public virtual void OnGameStateChange(GameState oldState, GameState newState)
+    {
+    }
+}

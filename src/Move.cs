@@ -1,0 +1,15 @@
+using UnityEngine;
+
+using FixedMath;
+
+public class Move : MonoBehaviour 
+{
+	void Start () 
+	{
+		
+	}
+	
+	void Update () 
+	{
+	}
+}

@@ -1,0 +1,37 @@
+namespace net.telnomex.app.rpc
+{
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.6.3")]
+public sealed class AIPlayersHelper
+{
+    public static void write(IceInternal.BasicStream os__, BattlePlayerAINB[] v__)
+    {
+        if(v__ == null)
+        {
+            os__.writeSize(0);
+        }
+        else
+        {
+            os__.writeSize(v__.Length);
+            for(int ix__ = 0; ix__ < v__.Length; ++ix__)
+            {
+                os__.writeObject(v__[ix__]);
+            }
+        }
+    }
+
+    public static BattlePlayerAINB[] read(IceInternal.BasicStream is__)
+    {
+        BattlePlayerAINB[] v__;
+        int szx__ = is__.readAndCheckSeqSize(1);
+        v__ = new BattlePlayerAINB[szx__];
+        for(int ix__ = 0; ix__ < szx__; ++ix__)
+        {
+            IceInternal.ArrayPatcher<BattlePlayerAINB> spx__ = new IceInternal.ArrayPatcher<BattlePlayerAINB>("::net::telnomex::app::rpc::BattlePlayerAINB", v__, ix__);
+            is__.readObject(spx__);
+        }
+        return v__;
+    }
+}
+
+}
