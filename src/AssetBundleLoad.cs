@@ -66,11 +66,11 @@ public class AssetBundleLoad
     //发送更新进度条数据
     public void sendUpdateProgress(float progress, string desc)
     {
-        GameMessage progressMsg = GameMessageManager.GetMessage(ClientMsg.MSG_SHOWLOADPROGRESS, new LoadingProgress(100.0f, progress, desc), 0);
+        GameMessage progressMsg = GameMessageManager.GetMessage(ClientMsg.AssetBundleUpdating, new LoadingProgress(100.0f, progress, desc), 0);
         GameMessageManager.ExecuteMsg(progressMsg);
         if (progress >= 100)
         {
-            GameMessage gameMSg = GameMessageManager.GetMessage(ClientMsg.MSG_LOADUIDONE, null, 0);
+            GameMessage gameMSg = GameMessageManager.GetMessage(ClientMsg.AssetBundleUpdateComplete, null, 0);
             GameMessageManager.ExecuteMsg(gameMSg);
         }
     }

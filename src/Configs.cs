@@ -148,6 +148,7 @@ public class Configs : ScriptableObject
         battle.crownLevel = battleData.crownLevel - 1;
         battle.crownTime = battleData.crownTime;
         battle.expCredit = battleData.expCredit;
+        battle.crownCredit = battleData.crownCredit;
 
 
         //加载所有技能条件

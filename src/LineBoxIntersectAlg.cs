@@ -214,10 +214,10 @@ public class QuickLineCircleIntersectAlg : ACSingleton<QuickLineCircleIntersectA
         Vector2F crossP = new Vector2F(center.x + (end.y - start.y) * d_v, center.y - (end.x - start.x) * d_v);
 
 
-        // Accepted when the foot lies within the segment's x span or its y span, or an endpoint is
-        // inside the circle.
-        if (crossP.x >= Fix32.Min(start.x, end.x) && (crossP.x <= Fix32.Max(start.x, end.x))
-            || (crossP.y >= Fix32.Min(start.y, end.y) && crossP.y <= Fix32.Max(start.y, end.y))
+        // Accepted when the foot lies within the segment (both spans, with EPS slack for
+        // rounding), or an endpoint is inside the circle.
+        if (crossP.x >= Fix32.Min(start.x, end.x) - Fix32.EPS && crossP.x <= Fix32.Max(start.x, end.x) + Fix32.EPS
+            && crossP.y >= Fix32.Min(start.y, end.y) - Fix32.EPS && crossP.y <= Fix32.Max(start.y, end.y) + Fix32.EPS
             || Vector2F.DistanceSquared(center, start) <= dis
             || Vector2F.DistanceSquared(center, end) <= dis)
         {

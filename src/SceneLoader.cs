@@ -83,7 +83,7 @@ internal class SceneLoader
 
     private void SendProgress(LoadingProgress progress)
     {
-        GameMessage gmProgress = GameMessageManager.GetMessage(ClientMsg.SceneLoad_UpdateProgress, progress);
+        GameMessage gmProgress = GameMessageManager.GetMessage(ClientMsg.Client_Progress_Change, progress);
         GameMessageManager.DispatchMsg(gmProgress);
     }
 

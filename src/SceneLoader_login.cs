@@ -42,10 +42,10 @@ class SceneLoader_login : SceneLoader
     {
 
         LoadingProgress m = msg.Param as LoadingProgress;
-        Singleton<StartLoading>.Instance.ChangeLabel(m.desc);
+        SolvaLio.Singleton<StartLoading>.Instance.ChangeLabel(m.desc);
         // The cast to float keeps integer division from truncating, so 30 of 120 gives 0.25 and
         // not 0.
-        Singleton<StartLoading>.Instance.ChangeProgress((float)m.currentProgress / m.totalProgress);
+        SolvaLio.Singleton<StartLoading>.Instance.ChangeProgress((float)m.currentProgress / m.totalProgress);
     }
 
 
@@ -60,7 +60,7 @@ class SceneLoader_login : SceneLoader
 
     public void onupdateerror(string err)
     {
-        Singleton<StartLoading>.Instance.ChangeLabel(err);
+        SolvaLio.Singleton<StartLoading>.Instance.ChangeLabel(err);
         UnityEngine.Debug.Log(err);
     }
 

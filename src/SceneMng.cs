@@ -11,7 +11,9 @@ public enum SceneIndex  //切换场景枚举, 一个场景在build setting dialo
     GameFB_size1024,
     GameFB_size1080,
     CreateRoom,
-    GMode
+    GMode,
+    Stage_1,            // 战斗地图: Stage_1 + Data.map
+    Main = Home,
 
 }
 

@@ -43,7 +43,7 @@ public class State_result : StateBase
             battle.players[i].skill = playerResult.skillCount;
             battle.players[i].kill = playerResult.kill;
         }
-        if (Data.mode == GameModState.PRACTICE)
+        if (Data.mode == EGameMode.SP)
         {
             for (int j = 0; j < battle.players.Length; j++)
             {
@@ -67,10 +67,10 @@ public class State_result : StateBase
                     playerResult.rankgold = battlePlayerNB.rankMaterials[0].num;
                     playerResult.killgold = battlePlayerNB.killMaterials[0].num;
                     playerResult.skillCount = battlePlayerNB.skillMaterials[0].num;
-                    Singleton<FightResult>.Instance.playerGroup[k].allgold = playerResult.allgold;
-                    Singleton<FightResult>.Instance.playerGroup[k].rankgold = playerResult.rankgold;
-                    Singleton<FightResult>.Instance.playerGroup[k].killgold = playerResult.killgold;
-                    Singleton<FightResult>.Instance.playerGroup[k].skillgold = playerResult.skillCount;
+                    SolvaLio.Singleton<FightResult>.Instance.playerGroup[k].allgold = playerResult.allgold;
+                    SolvaLio.Singleton<FightResult>.Instance.playerGroup[k].rankgold = playerResult.rankgold;
+                    SolvaLio.Singleton<FightResult>.Instance.playerGroup[k].killgold = playerResult.killgold;
+                    SolvaLio.Singleton<FightResult>.Instance.playerGroup[k].skillgold = playerResult.skillCount;
                 }
             }
             GameMessage message = GameMessageManager.GetMessage(ClientMsg.OnPostBattleSuccess, null, 0f);
@@ -82,14 +82,14 @@ public class State_result : StateBase
 
     public List<PlayerResult> GetPlayerList()
     {
-        Singleton<FightResult>.Instance.playerGroup.Sort(new Comparison<PlayerResult>(this.compaire));
-        Singleton<FightResult>.Instance.playerGroup.Reverse();
-        return Singleton<FightResult>.Instance.playerGroup;
+        SolvaLio.Singleton<FightResult>.Instance.playerGroup.Sort(new Comparison<PlayerResult>(this.compaire));
+        SolvaLio.Singleton<FightResult>.Instance.playerGroup.Reverse();
+        return SolvaLio.Singleton<FightResult>.Instance.playerGroup;
     }
 
     public int GetSelfUID()
     {
-        return Singleton<FightResult>.Instance.playerUID;
+        return SolvaLio.Singleton<FightResult>.Instance.playerUID;
     }
 
     private int compaire(PlayerResult a, PlayerResult b)
@@ -114,11 +114,11 @@ public class State_result : StateBase
         Dictionary<string, object> dictionary = new Dictionary<string, object>();
         for (int i = 0; i < 3; i++)
         {
-            if (i >= Singleton<FightResult>.Instance.playerGroup.Count)
+            if (i >= SolvaLio.Singleton<FightResult>.Instance.playerGroup.Count)
             {
                 break;
             }
-            int configId = Singleton<FightResult>.Instance.playerGroup[i].configId;
+            int configId = SolvaLio.Singleton<FightResult>.Instance.playerGroup[i].configId;
             if (configId < Data.shopitems.Length)
             {
                 string key = Data.shopitems[configId];
@@ -157,9 +157,9 @@ public class State_result : StateBase
     {
         IGameMode game = ACSingleton<GameModeMgr>.instance.game;
         bool result = false;
-        for (int i = 0; i < Singleton<FightResult>.Instance.playerGroup.Count; i++)
+        for (int i = 0; i < SolvaLio.Singleton<FightResult>.Instance.playerGroup.Count; i++)
         {
-            if (Singleton<FightResult>.Instance.playerGroup[i].haveCrown)
+            if (SolvaLio.Singleton<FightResult>.Instance.playerGroup[i].haveCrown)
             {
                 result = true;
                 break;

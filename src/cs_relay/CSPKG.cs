@@ -1068,4 +1068,278 @@ namespace cs_relay
 			return TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;
 		}
 	}
+
+	//================================================
+	// 
+	//	tdr meta : CSPkg
+	//
+	//================================================
+	public class CSPkg : IPackable, IUnpackable, tsf4g_csharp_interface
+	{		
+		public CSHead	stHead;
+		public CSBody	stBody;	/** select by stHead.bCmd */
+		
+		// default constructor
+		public CSPkg()
+		{
+			stHead = new CSHead();
+			stBody = new CSBody();
+		}
+		
+		
+		// build with version
+		public static readonly int CLASS_ID = 30;
+		public static readonly uint BASEVERSION = 1U;
+		public static readonly uint CURRVERSION = 1U;
+		public static int usereflection;
+		
+		// construct
+		public TdrError.ErrorType construct() 
+		{
+			TdrError.ErrorType iRet = stHead.construct();
+			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+			{
+				TdrDebug.tdrTrace();
+				return iRet;
+			}
+
+			return stBody.construct(stHead.bCmd);
+		}
+
+
+		// interface IPackable
+		public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
+		{
+			if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0))
+			{
+				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			}
+			
+			TdrWriteBuf destBuf = new TdrWriteBuf(ref buffer, size);
+			TdrError.ErrorType iRet = pack(ref destBuf, cutVer);
+			if (TdrError.ErrorType.TDR_NO_ERROR == iRet)
+			{
+				buffer = destBuf.getBeginPtr();
+				usedSize = destBuf.getUsedSize();
+			}
+
+			return iRet;
+		}
+
+
+		// interface IPackable: head, then the body member chosen by bCmd; wLength is the packed size
+		public TdrError.ErrorType pack(ref TdrWriteBuf destBuf, UInt32 cutVer )
+		{
+			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+
+			if (0 == cutVer || CURRVERSION < cutVer)
+			{
+				cutVer = CURRVERSION;
+			}
+			
+			if (BASEVERSION > cutVer)
+			{
+				TdrDebug.tdrTrace();
+				return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+			}
+
+			int iStart = destBuf.getUsedSize();
+			iRet = stHead.pack(ref destBuf, cutVer);
+			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+			{
+				TdrDebug.tdrTrace();
+				return iRet;
+			}
+
+			iRet = stBody.pack((long)stHead.bCmd, ref destBuf, cutVer);
+			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+			{
+				TdrDebug.tdrTrace();
+				return iRet;
+			}
+
+			// size info
+			stHead.wLength = (UInt16)(destBuf.getUsedSize() - iStart);
+			iRet = destBuf.writeUInt16(stHead.wLength, iStart);
+			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+			{
+				TdrDebug.tdrTrace();
+				return iRet;
+			}
+
+			return iRet;
+		}
+
+		// interface IUnpackable
+		public TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
+		{
+			if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0))
+			{
+				TdrDebug.tdrTrace();
+				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			}
+			
+			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+			TdrError.ErrorType iRet = unpack(ref srcBuf, cutVer);
+			usedSize = srcBuf.getUsedSize();
+
+			return iRet;
+		}
+		
+		// interface IUnpackable
+		public TdrError.ErrorType unpack(ref TdrReadBuf srcBuf, UInt32 cutVer)
+		{
+			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+
+			if (0 == cutVer || CURRVERSION < cutVer)
+			{
+				cutVer = CURRVERSION;
+			}
+
+			if (BASEVERSION > cutVer)
+			{
+				TdrDebug.tdrTrace();
+				return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+			}
+
+			iRet = stHead.unpack(ref srcBuf, cutVer);
+			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+			{
+				TdrDebug.tdrTrace();
+				return iRet;
+			}
+
+			iRet = stBody.unpack((long)stHead.bCmd, ref srcBuf, cutVer);
+			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+			{
+				TdrDebug.tdrTrace();
+				return iRet;
+			}
+
+			return iRet;
+		}
+
+	
+		// load
+		public TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
+		{
+			if (null == buffer || 0 == buffer.GetLength(0) || size > buffer.GetLength(0))
+			{
+				TdrDebug.tdrTrace();
+				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			}
+			
+			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+			TdrError.ErrorType iRet = load(ref srcBuf, cutVer);
+			usedSize = srcBuf.getUsedSize();
+
+			return iRet;
+		}
+
+		// load
+		public TdrError.ErrorType load(ref TdrReadBuf srcBuf, UInt32 cutVer)
+		{
+			// disable endian adjust
+			srcBuf.disableEndian();
+			
+			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+			
+			if (0 == cutVer || CURRVERSION < cutVer)
+			{
+				cutVer = CURRVERSION;
+			}
+			
+			if (BASEVERSION > cutVer)
+			{
+				TdrDebug.tdrTrace();
+				return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+			}
+
+			iRet = stHead.load(ref srcBuf, cutVer);
+			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+			{
+				TdrDebug.tdrTrace();
+				return iRet;
+			}
+
+			iRet = stBody.load((long)stHead.bCmd, ref srcBuf, cutVer);
+			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+			{
+				TdrDebug.tdrTrace();
+				return iRet;
+			}
+
+			return iRet;
+		}		
+		
+		public TdrError.ErrorType visualize(ref string buffer, int indent, char separator)
+		{
+			TdrVisualBuf destBuf = new TdrVisualBuf();
+			TdrError.ErrorType iRet = visualize(ref destBuf, indent, separator);
+			buffer = destBuf.getVisualBuf();
+			
+			return iRet;
+		}
+
+		// visualize
+		public TdrError.ErrorType visualize(ref TdrVisualBuf destBuf, int indent, char separator) 
+		{
+			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
+
+			iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[stHead]", true);
+			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+			{
+				TdrDebug.tdrTrace();
+				return iRet;
+			}
+			iRet = stHead.visualize(ref destBuf, 0 > indent ? indent : indent + 1, separator);
+			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+			{
+				TdrDebug.tdrTrace();
+				return iRet;
+			}
+
+			iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[stBody]", true);
+			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+			{
+				TdrDebug.tdrTrace();
+				return iRet;
+			}
+			iRet = stBody.visualize((long)stHead.bCmd, ref destBuf, 0 > indent ? indent : indent + 1, separator);
+			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
+			{
+				TdrDebug.tdrTrace();
+				return iRet;
+			}
+
+			return iRet;
+		}
+
+		public TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref UInt32 sizeInfo)
+		{
+			if (0 == buffer.GetLength(0) || size > buffer.GetLength(0))
+			{
+				TdrDebug.tdrTrace();
+				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			}
+
+			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+			TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
+
+			return iRet;
+		}
+
+		// size info is stHead.wLength, the first field
+		public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref UInt32 sizeInfo)
+		{
+			UInt16 wLength = 0;
+			TdrError.ErrorType iRet = srcBuf.readUInt16(ref wLength);
+			if (TdrError.ErrorType.TDR_NO_ERROR == iRet)
+			{
+				sizeInfo = wLength;
+			}
+
+			return iRet;
+		}
+	}
 }

@@ -325,9 +325,10 @@ namespace libLockstep
                 else
                 {
                     CSFrame frame = new CSFrame();
-                    //unpack frame
+                    //unpack frame from its offset
                     int szFrameStart = 0;
-                    TdrError.ErrorType unpackRet = frame.unpack(ref szFrame, frameLen, ref szFrameStart, (uint)MetaLib.getVersion());
+                    Array.Copy(szFrame, frameOffset, decodeBuffer, 0, frameLen);
+                    TdrError.ErrorType unpackRet = frame.unpack(ref decodeBuffer, frameLen, ref szFrameStart, (uint)MetaLib.getVersion());
                     if (unpackRet != TdrError.ErrorType.TDR_NO_ERROR)
                     {
                         sdk.Logger.LogError("frame unpack error: " + unpackRet);
@@ -349,6 +350,7 @@ namespace libLockstep
         private void InputFrame(List<CSFrame> frames, long recvTime)
         {
             long now = DateTime.Now.Ticks;
+            lastReceiveTimeForForceResend = now;
             for (int i = 0; i < frames.Count; i++)
             {
                 //see if the frame is already outputed
@@ -394,7 +396,7 @@ namespace libLockstep
                     //keep resend count
                     FrameWrap oldWrap = buffer[frame.dwFrameNo];
                     wrap.resendCount = oldWrap.resendCount;
-                    if (!wrap.Good)
+                    if (!oldWrap.Good)
                     {
                         effectiveFrames++;
                     }
@@ -578,6 +580,7 @@ namespace libLockstep
                                 wrap.resendTime = 0;
                                 buffer[frame.dwFrameNo] = wrap;
                                 latestRecvedFrameNo = (int)frame.dwFrameNo;
+                                lastSavedFrameNo = (int)frame.dwFrameNo;
                                 if (Config.ENABLE_DEBUG)
                                 {
                                     string visualContent = string.Empty;
@@ -587,8 +590,8 @@ namespace libLockstep
                             }
                         }
                         bufferStream.Close();
-                        //切换为只写
-                        bufferStream = new FileStream(bufferFileName, FileMode.Open, FileAccess.Write, FileShare.Read, 1024 * 20, true);
+                        //切换为只写, 续写在已存的帧之后
+                        bufferStream = new FileStream(bufferFileName, FileMode.Append, FileAccess.Write, FileShare.Read, 1024 * 20, true);
                     }
                     else
                     {

@@ -601,6 +601,10 @@ namespace net
                                 {
                                     outAsync__.throwUserException();
                                 }
+                                catch(NameExistException)
+                                {
+                                    throw;
+                                }
                                 catch(Ice.UserException ex__)
                                 {
                                     throw new Ice.UnknownUserException(ex__.ice_name(), ex__);

@@ -77,6 +77,7 @@ namespace net.telnomex.app.rpc
                 {
                     result = new Ice.Optional<BattleNB>();
                 }
+                stream.readPendingObjects();
                 outAsync.endReadParams();
                 return result;
             }

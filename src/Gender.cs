@@ -1,0 +1,7 @@
+/// <summary>
+/// A hero's gender as SysUnitsMainVo.gender stores it.
+/// </summary>
+public enum Gender
+{
+    Male = 1,
+}

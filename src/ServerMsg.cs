@@ -1,0 +1,6 @@
+/// <summary>
+/// Messages of the GameMessageType.Server table.
+/// </summary>
+public enum ServerMsg
+{
+}

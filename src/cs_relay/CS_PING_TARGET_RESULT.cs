@@ -1,0 +1,7 @@
+namespace cs_relay
+{
+public enum CS_PING_TARGET_RESULT
+{
+	PING_TARGET_SUCCESS = MACROS_CS_RELAY.CSE_NO_ERROR,
+}
+}

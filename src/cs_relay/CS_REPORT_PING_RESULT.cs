@@ -1,0 +1,7 @@
+namespace cs_relay
+{
+public enum CS_REPORT_PING_RESULT
+{
+	REPORT_PING_SUCCESS = MACROS_CS_RELAY.CSE_NO_ERROR,
+}
+}

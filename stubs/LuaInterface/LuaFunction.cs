@@ -1,0 +1,108 @@
+// Stand-in for uLua (LuaInterface): LuaFunction, a Lua function held by a registry reference.
+using System;
+using System.Collections.Concurrent;
+using Lua = KeraLua.Lua;
+
+namespace LuaInterface
+{
+    public class LuaFunction : IDisposable
+    {
+        // References dropped by the finalizer thread, released on the main thread by LuaScriptMgr.
+        internal static readonly ConcurrentQueue<(IntPtr, int)> Dropped = new ConcurrentQueue<(IntPtr, int)>();
+
+        readonly IntPtr main;
+        int reference;
+
+        // Takes a reference to the function at index on L's stack.
+        internal LuaFunction(IntPtr L, int index)
+        {
+            Lua lua = Lua.FromIntPtr(L);
+            main = lua.MainThread.Handle;
+            lua.PushCopy(index);
+            reference = lua.Ref(KeraLua.LuaRegistry.Index);
+        }
+
+        internal bool Alive
+        {
+            get { return reference > 0 && LuaScriptMgr.IsOpen(main); }
+        }
+
+        internal void PushSelf(Lua lua)
+        {
+            if (Alive)
+                lua.RawGetInteger(KeraLua.LuaRegistry.Index, reference);
+            else
+                lua.PushNil();
+        }
+
+        public IntPtr GetLuaState()
+        {
+            return main;
+        }
+
+        // Calls the function with args; returns its results, or null after logging a Lua error.
+        public object[] Call(params object[] args)
+        {
+            if (!Alive)
+                return null;
+            int top = BeginPCall();
+            Lua lua = Lua.FromIntPtr(main);
+            int n = args == null ? 0 : args.Length;
+            lua.CheckStack(n + 2);
+            for (int i = 0; i < n; i++)
+                LuaScriptMgr.Push(main, args[i]);
+            object[] result = PCall(top, n) ? PopValues(top) : null;
+            EndPCall(top);
+            return result;
+        }
+
+        // Pushes the error handler and the function; returns the old stack top for the other steps.
+        public int BeginPCall()
+        {
+            LuaScriptMgr.ReleaseDropped();
+            Lua lua = Lua.FromIntPtr(main);
+            int top = lua.GetTop();
+            lua.CheckStack(4);
+            LuaScriptMgr.PushTraceback(main);
+            PushSelf(lua);
+            return top;
+        }
+
+        // Calls with the nargs values pushed since BeginPCall; a Lua error is logged and false returned.
+        public bool PCall(int oldTop, int nargs)
+        {
+            return LuaScriptMgr.ProtectedCall(main, nargs, oldTop + 1);
+        }
+
+        // The results left by PCall, as C# values.
+        public object[] PopValues(int oldTop)
+        {
+            Lua lua = Lua.FromIntPtr(main);
+            int top = lua.GetTop();
+            object[] values = new object[Math.Max(0, top - oldTop - 1)];
+            for (int i = 0; i < values.Length; i++)
+                values[i] = LuaScriptMgr.GetLuaObject(main, oldTop + 2 + i);
+            lua.SetTop(oldTop + 1);
+            return values;
+        }
+
+        public void EndPCall(int oldTop)
+        {
+            Lua.FromIntPtr(main).SetTop(oldTop);
+        }
+
+        public void Dispose()
+        {
+            if (Alive)
+                Lua.FromIntPtr(main).Unref(KeraLua.LuaRegistry.Index, reference);
+            reference = 0;
+            GC.SuppressFinalize(this);
+        }
+
+        ~LuaFunction()
+        {
+            if (reference > 0)
+                Dropped.Enqueue((main, reference));
+        }
+    }
+}

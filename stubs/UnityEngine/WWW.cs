@@ -1,0 +1,39 @@
+// Stand-in for the Unity engine: WWW (a real fetch over file:// or http://; yield it to wait).
+using System;
+
+namespace UnityEngine
+{
+    public class WWW : CustomYieldInstruction, IDisposable
+    {
+        readonly WebFetch m_Fetch;
+
+        public WWW(string url)
+        {
+            m_Fetch = new WebFetch(url);
+        }
+
+        // Form-style escaping: space as '+', others as %xx (lower-case hex), as Unity.
+        public static string EscapeURL(string s) { return System.Web.HttpUtility.UrlEncode(s); }
+
+        // No download cache here: the same as new WWW(url).
+        public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
+
+        public bool isDone { get { return m_Fetch.IsDone; } }
+        public override bool keepWaiting { get { return !isDone; } }
+
+        // null until done; then the failure ("404 Not Found", "Couldn't open file ...") or null.
+        public string error
+        {
+            get
+            {
+                if (!isDone) return null;
+                if (m_Fetch.m_Error != null) return m_Fetch.m_Error;
+                return m_Fetch.HttpFailed ? m_Fetch.m_Status + " " + m_Fetch.m_Reason : null;
+            }
+        }
+        public byte[] bytes { get { return isDone && m_Fetch.m_Error == null ? m_Fetch.m_Bytes ?? new byte[0] : new byte[0]; } }
+        public string text { get { return isDone && m_Fetch.m_Error == null ? WebFetch.Text(m_Fetch.m_Bytes) : ""; } }
+
+        public void Dispose() { }
+    }
+}
