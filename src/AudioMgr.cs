@@ -515,7 +515,7 @@ public class AudioMgr
                 // 0 to 100 scale.
                 if (fadeinspeed > 0)
                 {
-                    control.FadeIn(clip, null, fadeinspeed, volume);
+                    control.FadeIn(clip, null, volume, fadeinspeed);
                 }
                 else
                 {

@@ -202,8 +202,8 @@ public class BraneNia : MonoBehaviour
 	private static BraneNia CreateInstance()
 	{
 		GameObject go = new GameObject("BraneNia");
-		BraneNia reval = go.AddComponent<BraneNia>();
-		reval.impl = go.AddComponent<BraneNiaAndroid>();
+		BraneNia reval = _instance = go.AddComponent<BraneNia>();
+		reval.impl = Application.platform == RuntimePlatform.Android ? (BraneNiaInterface)go.AddComponent<BraneNiaAndroid>() : go.AddComponent<BraneNiaUnity>();
 		return reval;
 	}
 

@@ -94,7 +94,7 @@ public class BraneNiaUnity : BraneNiaInterface
 
     IEnumerator InitCoroutine()
     {       
-        using (UnityWebRequest www = braneNia.GetRequest(configUrl))
+        using (UnityWebRequest www = braneNia.GetRequest(configUrl.Substring(0, configUrl.LastIndexOf('/')), configUrl.Substring(configUrl.LastIndexOf('/') + 1), null))
         {
             yield return www.Send();
 
@@ -316,6 +316,18 @@ public class BraneNiaUnity : BraneNiaInterface
     public override void BindLogin(string loginType)
     {
         braneNia.OnLoginFailInternal(LoginErrorUnsupportedType, "login type not supported：" + loginType);
+    }
+
+    /**
+    * Pay: there is no store on this platform, so every payment is reported unpaid through the
+    * SDK's own fail callback.
+    */
+    public override void Pay(string order, string price, string productId, string productName, string productDetail, string currency)
+    {
+        Dictionary<string, object> result = new Dictionary<string, object>();
+        result["errCode"] = BraneNia.ERROR_UNKNOWN;
+        result["message"] = "unpaid: no store on this platform (order " + order + ")";
+        braneNia.OnPayFail(BraneNia.JsonSerialize(result));
     }
 
     public override void Share(string socialPlatform, string title, string textContent, string netImgUrl, string shareContentUrl)

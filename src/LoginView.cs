@@ -92,7 +92,7 @@ public class LoginView : BaseView<LoginView> {
                     gcloud_voice.GCloudVoice.GetEngine().SetMicVolume(600);
                     gcloud_voice.GCloudVoice.GetEngine().SetSpeakerVolume(600);
                     // Voice info is requested only after the engine is set up.
-                    GameMessage gm = GameMessageManager.GetMessage(ClientMsg.Request_VoiceInfo);
+                    GameMessage gm = GameMessageManager.GetMessage(ClientMsg.Request_VoiceInfo, null);
                     GameMessageManager.DispatchMsg(gm);
                 }
             }

@@ -21,16 +21,20 @@ public class NotifierI : NotifierDisp_
         cb__.ice_response();
         Debug.Log("Telnomex Start to UpdateUserAsync");
         // Coin display listeners are notified only after the user model holds the merged values.
-        UserModel.instance.merge(nb);
-        GameMessage msg = GameMessageManager.GetMessage(ClientMsg.MSG_UPDATE_COINS, 0, 0f);
-        GameMessageManager.DispatchMsg(msg);
+        // Both run on the main thread, which owns the models and the message queue.
+        peldevio.Loom.QueueOnMainThread(() =>
+        {
+            UserModel.instance.merge(nb);
+            GameMessage msg = GameMessageManager.GetMessage(ClientMsg.MSG_UPDATE_COINS, 0, 0f);
+            GameMessageManager.DispatchMsg(msg);
+        });
     }
 
 	 public override void updateBattle_async(AMD_Notifier_updateBattle cb__, BattleNB nb, Current current__)
     {
-         // Battle state is merged before the response is sent, so the server is only answered
-         // after the room model has been updated.
-         RoomModel.Instance.merge(nb);
+         // Battle state is merged on the main thread, which owns the room model; the server is
+         // answered once the merge is queued.
+         peldevio.Loom.QueueOnMainThread(() => RoomModel.Instance.merge(nb));
          cb__.ice_response();
     }
 }

@@ -7,6 +7,8 @@ namespace UnityEngine
         public static AssetBundle LoadFromFile(string path) { return null; }
         public Object LoadAsset(string name) { return null; }
         public T LoadAsset<T>(string name) where T : Object { return null; }
+        // Nothing is held for a bundle here, so there is nothing to free.
+        public void Unload(bool unloadAllLoadedObjects) { }
     }
 
     public class AssetBundleManifest : Object

@@ -164,7 +164,8 @@ namespace UnityEngine
         // A UI stand-in (NGUI) may take over click delivery.
         internal static Action<GameObject> ClickDelivery;
 
-        // Sends "OnClick" to the active object at that path, as a UI camera does on a tap; false when none is there.
+        // Sends "OnClick" to the active object at that path, as a UI camera does on a tap (the NGUI stand-in sends
+        // OnPress(true), OnPress(false), OnClick); false when none is there.
         public static bool Click(string objectPath)
         {
             GameObject go = GameObject.Find(objectPath);
@@ -175,6 +176,25 @@ namespace UnityEngine
             }
             if (ClickDelivery != null) ClickDelivery(go);
             else go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+            return true;
+        }
+
+        // A UI stand-in (NGUI) may take over press delivery.
+        internal static Action<GameObject, bool> PressDelivery;
+
+        // Press-and-hold: sends "OnPress" with pressed (true = finger down, false = finger up) to the active object at
+        // that path, as a UI camera does; false when none is there. With the NGUI stand-in a release on an object that
+        // was pressed is also a tap ("OnClick").
+        public static bool Press(string objectPath, bool pressed)
+        {
+            GameObject go = GameObject.Find(objectPath);
+            if (go == null)
+            {
+                Debug.LogWarning("HeadlessHost.Press: no active object at " + objectPath);
+                return false;
+            }
+            if (PressDelivery != null) PressDelivery(go, pressed);
+            else go.SendMessage("OnPress", pressed, SendMessageOptions.DontRequireReceiver);
             return true;
         }
 

@@ -33,7 +33,17 @@ namespace UnityEngine
         public Vector3 lossyScale { get { return m_Parent == null ? m_LocalScale : Vector3.Scale(m_Parent.lossyScale, m_LocalScale); } }
 
         public Vector3 forward { get { return rotation * Vector3.forward; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
+        // Setting up turns the object the shortest way from world up to the given direction.
+        public Vector3 up
+        {
+            get { return rotation * Vector3.up; }
+            set
+            {
+                Vector3 to = value.normalized, axis = Vector3.Cross(Vector3.up, to);
+                if (axis.sqrMagnitude > 1e-12f) rotation = Quaternion.AngleAxis(Vector3.Angle(Vector3.up, to), axis);
+                else rotation = to.y < 0f ? Quaternion.AngleAxis(180f, Vector3.right) : Quaternion.identity;
+            }
+        }
 
         public Vector3 TransformPoint(Vector3 p)
         {

@@ -28,7 +28,9 @@ namespace peldevio.toywar
             Run,
             Dizzy,
             OnBattleEnd,
-            Death = 8
+            Death = 8,
+            None = Rebirth,
+            OnWaitStart = Rebirth
         }
         /// <summary>
         /// One state of the fighter's state machine. ChangeState calls Stop on the old state and

@@ -1,0 +1,7 @@
+/// <summary>
+/// Makes one kind of game mode; GameModeMgr keeps one creator per EGameMode.
+/// </summary>
+public interface IGameModeCreator
+{
+    IGameMode Create();
+}

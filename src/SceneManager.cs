@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Changes scenes. ChangeScene picks the scene's loader (Login: SceneLoader_login, Main:
+/// SceneLoader_main, Stage_1 and the stages after it: SceneLoader_gaming); OnUpdate then runs the
+/// loader's steps in order, Unload, ClearViews, BeginLoad, LoadScene, SetCamera, SetFPS,
+/// SetManager, OpenViews, LoadSceneEnd, one step per frame, each once the step before has called
+/// SetGoOn (GoOnFlag). A scene load therefore takes effect before the step after LoadScene.
+/// </summary>
+public class SceneManager : IGlobalComServer
+{
+    private static SceneManager m_instance;
+
+    /// <summary>
+    /// Set by a step (SceneLoader.SetGoOn) when the next step may run.
+    /// </summary>
+    public bool GoOnFlag = false;
+
+    /// <summary>
+    /// Coroutines of the loaders (SceneLoader_gaming).
+    /// </summary>
+    public CoroutineManager m_CoroutineManager = new CoroutineManager();
+
+    private SceneLoader m_Loader;
+    private List<Action> m_Steps;
+    private int m_Step;
+
+    public static SceneManager Instance
+    {
+        get { return m_instance; }
+    }
+
+    /// <summary>
+    /// Starts loading a scene; the first step runs on the next OnUpdate. With showLoading the
+    /// LoadingView window (driven by the loaders' Client_Progress_Change progress) is open from
+    /// after ClearViews until the last step; the callers pass false, since the login and battle
+    /// loaders open their own loading windows.
+    /// </summary>
+    public void ChangeScene(SceneIndex scene, bool showLoading)
+    {
+        SceneLoader loader = CreateLoader(scene);
+        if (loader == null)
+        {
+            Debug.LogWarning("SceneManager: no loader for scene " + scene);
+            return;
+        }
+        m_Loader = loader;
+        m_Steps = new List<Action>() { loader.Unload, loader.ClearViews, loader.BeginLoad, loader.LoadScene,
+            loader.SetCamera, loader.SetFPS, loader.SetManager, loader.OpenViews, loader.LoadSceneEnd };
+        if (showLoading)
+        {
+            m_Steps.Insert(2, OpenLoadingView);
+            m_Steps.Add(CloseLoadingView);
+        }
+        m_Step = 0;
+        GoOnFlag = true;
+        Debug.Log("SceneManager: change scene to " + scene);
+    }
+
+    private SceneLoader CreateLoader(SceneIndex scene)
+    {
+        if (scene == SceneIndex.Login)
+        {
+            return new SceneLoader_login(scene, this);
+        }
+        if (scene == SceneIndex.Main)
+        {
+            return new SceneLoader_main(scene, this);
+        }
+        if (scene >= SceneIndex.Stage_1)
+        {
+            return new SceneLoader_gaming(scene, this);
+        }
+        return null;
+    }
+
+    private void OpenLoadingView()
+    {
+        CtrlManager.OpenWindow("LoadingView");
+        GoOnFlag = true;
+    }
+
+    private void CloseLoadingView()
+    {
+        CtrlManager.CloseWindow("LoadingView");
+        GoOnFlag = true;
+    }
+
+    public void OnAwake()
+    {
+        m_instance = this;
+    }
+
+    public void OnStart() { }
+
+    public void OnUpdate()
+    {
+        if (m_Loader == null || !GoOnFlag)
+        {
+            return;
+        }
+        GoOnFlag = false;
+        Action step = m_Steps[m_Step++];
+        Debug.Log("SceneManager: " + m_Loader.SceneIndex + " " + step.Method.Name);
+        if (m_Step == m_Steps.Count)
+        {
+            m_Loader = null;
+        }
+        try
+        {
+            step();
+        }
+        catch (Exception e)
+        {
+            // As in Unity, a step that fails never calls SetGoOn, so the loading stops here.
+            Debug.LogException(e);
+        }
+    }
+
+    public void OnDestroy()
+    {
+        m_CoroutineManager.StopAllCoroutine();
+    }
+
+    public void Enable(bool b) { }
+
+    public void OnRestart()
+    {
+        m_Loader = null;
+        m_CoroutineManager.StopAllCoroutine();
+    }
+
+    public void OnApplicationQuit() { }
+
+    public void OnApplicationFocus(bool isFocus) { }
+}

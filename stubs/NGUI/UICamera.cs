@@ -1,0 +1,47 @@
+// Stand-in for NGUI: UICamera (the event source; here HeadlessHost.Click / Press deliver touches the NGUI way:
+// OnPress(true), OnPress(false), then OnClick when released on the object that was pressed).
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+public class UICamera : MonoBehaviour
+{
+    // The camera and screen position of the last delivered event.
+    public static Camera currentCamera;
+    public static Vector2 lastEventPosition;
+
+    static readonly List<GameObject> s_Pressed = new List<GameObject>();
+
+    // Installed when the stand-in assembly loads, so a host's clicks go through NGUI's path without any set-up call.
+#pragma warning disable CA2255
+    [ModuleInitializer]
+#pragma warning restore CA2255
+    internal static void Hook()
+    {
+        HeadlessHost.ClickDelivery = go => { Touch(go, true); Touch(go, false); };
+        HeadlessHost.PressDelivery = Touch;
+    }
+
+    static void Touch(GameObject go, bool pressed)
+    {
+        currentCamera = null;
+        for (Transform t = go.transform; t != null && currentCamera == null; t = t.parent) currentCamera = t.GetComponent<Camera>();
+        if (currentCamera == null) currentCamera = Camera.main;
+        lastEventPosition = currentCamera != null ? (Vector2)currentCamera.WorldToScreenPoint(go.transform.position) : Vector2.zero;
+        if (pressed)
+        {
+            if (s_Pressed.FindIndex(p => ReferenceEquals(p, go)) < 0) s_Pressed.Add(go);
+            Notify(go, "OnPress", true);
+            return;
+        }
+        bool wasPressed = s_Pressed.RemoveAll(p => ReferenceEquals(p, go)) > 0;
+        s_Pressed.RemoveAll(p => p == null);
+        Notify(go, "OnPress", false);
+        if (wasPressed) Notify(go, "OnClick", null);
+    }
+
+    static void Notify(GameObject go, string message, object arg)
+    {
+        if (go != null && go.activeInHierarchy) go.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
+    }
+}
