@@ -1,5 +1,5 @@
 // The stand-in servers as one program: every server on 127.0.0.1 at its default port, until
-// Enter or end of input. The HTTP server's files come from stubs/Servers/www.
+// the process is stopped. The HTTP server's files come from stubs/Servers/www.
 using System;
 using System.IO;
 
@@ -22,10 +22,7 @@ namespace Servers
             http.Start(18080);
             Console.WriteLine("servers: game 127.0.0.1:" + game.Port + ", lockstep center " + relay.CenterPort
                 + " relay " + relay.RelayPort + ", http " + http.BaseUrl);
-            Console.In.ReadToEnd();
-            http.Stop();
-            relay.Stop();
-            game.Stop();
+            System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
         }
     }
 }

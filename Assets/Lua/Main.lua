@@ -1,0 +1,5 @@
+-- Run by LuaScriptMgr.Start once the login load is complete: what only Lua does in the game.
+require "Data.Cfg"
+
+-- The config tables, from Assets/RawRes/Data/xml (names from getCfg).
+BaseDataMgr.instance:InitBaseConfigDataXML()
