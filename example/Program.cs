@@ -55,6 +55,7 @@ public static class Program
         {
             if (name == "start")
             {
+                Console.WriteLine("example: scene start loaded, start scene built again");
                 BuildStartScene();
             }
         };

@@ -196,7 +196,7 @@ public class AssetBundleLoad
         HttpDownLoad httpdownload = new HttpDownLoad();
         string dataPath = UnityEngine.Application.persistentDataPath;
         string url = Data.UpdataUrl + "/" + platform + "/";
-        string random = DateTime.Now.ToString("yyyymmddhhmmss");
+        string random = DateTime.Now.ToString("yyyyMMddHHmmss");
         string listUrl = url + "files.txt?v=" + random;
         string message = string.Empty;
         message = "开始更新流程" + listUrl;
@@ -235,7 +235,7 @@ public class AssetBundleLoad
             string localfilename = Path.GetFileName(localfile);
 
             if (!Directory.Exists(path))Directory.CreateDirectory(path);
-            string fileUrl = url + "Resource/" +  keyValue[0] + " ? v=" + random;
+            string fileUrl = url + "Resource/" +  keyValue[0] + "?v=" + random;
             bool canUpdate = !File.Exists(localfile);
             
             if (!canUpdate) {
@@ -269,10 +269,10 @@ public class AssetBundleLoad
         if (File.Exists(Application.persistentDataPath + "/Resource/luajit.pak"))
         {
             UPKFolder.UnPackFolder(Application.persistentDataPath + "/Resource/luajit.pak", Application.persistentDataPath + "/Resource/luajit/");
-            message = "准备完毕正进入游戏..";
-            sendUpdateProgress(100.0f, message);
-            updateok = true;
         }
+        message = "准备完毕正进入游戏..";
+        sendUpdateProgress(100.0f, message);
+        updateok = true;
     }
     bool IsDownOK(string file)
     {

@@ -504,6 +504,7 @@ public class AudioMgr
                     m_audioClipDict.Add(soundId, clip);
                 }
             }
+            control.Mute(m_bgMute);
             // The name falls back to the id when the clip failed to load. The control is still
             // returned in that case, but it never plays.
             control.audioSourceObject.name = "BG_" + (clip != null ? clip.name : soundId);

@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// One pooled sound player: an AudioSource on its own object under a pool root. isPlaying marks
 /// the slot as taken (also while paused or muted) until stopPlaying or Clear frees it. Fades run
-/// in Update over the frames of the given time.
+/// in Update over the frames of the given time. Each play and each mute of a playing slot is
+/// logged ("Audio: &lt;pool&gt; plays ...").
 /// </summary>
 public class AudioSourceControl : MonoBehaviour
 {
@@ -47,6 +48,7 @@ public class AudioSourceControl : MonoBehaviour
         audioSource.volume = Mathf.Clamp01(vol);
         audioSource.Play();
         isPlaying = true;
+        Debug.Log("Audio: " + PoolName() + " plays " + clip.name + " (" + name + ", volume " + audioSource.volume + (audioSource.loop ? ", loop" : "") + ")");
     }
 
     /// <summary>Starts clip silent and raises it to volume over time seconds.</summary>
@@ -84,6 +86,10 @@ public class AudioSourceControl : MonoBehaviour
 
     public void Mute(bool mute)
     {
+        if (audioSource.mute != mute && isPlaying)
+        {
+            Debug.Log("Audio: " + PoolName() + (mute ? " mutes " : " unmutes ") + name);
+        }
         audioSource.mute = mute;
     }
 
@@ -119,6 +125,11 @@ public class AudioSourceControl : MonoBehaviour
         {
             stopPlaying();
         }
+    }
+
+    private string PoolName()
+    {
+        return transform.parent != null ? transform.parent.name : "audio";
     }
 
     private void StartFade(float to, float time, bool stopAfter)

@@ -78,6 +78,7 @@ public class BraneNiaUnity : BraneNiaInterface
             PlayerPrefs.SetString("MachineId", machineId);
         }
 
+        initState = AsyncTaskState.RUNNING;
         StartCoroutine(InitCoroutine());
     }
 

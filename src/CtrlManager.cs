@@ -127,10 +127,10 @@ public static class CtrlManager
             s_ReturnSeq.Remove(name);
             s_ReturnSeq.Add(name);
         }
-        Debug.Log("CtrlManager: open " + name);
         try
         {
             view.Init();
+            Debug.Log("CtrlManager: opened " + name + " from " + view.WinResCfg.ResPath + ", Init run");
             view.RegisterUpdateHandler();
             view.HandleAfterOpenView();
         }

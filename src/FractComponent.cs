@@ -171,6 +171,11 @@ public abstract class FractComponent : MonoBehaviour
 
     public void OnDestroy()
     {
+        if (mBody != null)
+        {
+            DWorld.Instance.RemoveObject(mBody);
+            DWorld.Instance.RemoveObject(mLargeBody);
+        }
     }
 
     private void OnPhysicsPre(Fix32 delta)

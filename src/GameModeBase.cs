@@ -89,6 +89,7 @@ public abstract class GameModeBase : IGameMode
 
         FightMainView.OnPressDash -= OnPressDash;
         FightMainView.OnPressChop -= OnPressChop;
+        DWorld.Instance.RemovePhysicsPostListener(OnPhysicsPost);
 
         if (mBM != null)
         {

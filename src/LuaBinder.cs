@@ -36,6 +36,8 @@ public static class LuaBinder
         State_resultWrap.Register(L);
         TUIWindowWrap.Register(L);
         TooLsWrap.Register(L);
+        UIEventListenerWrap.Register(L);
+        UnityEngine_GameObjectWrap.Register(L);
         WarningViewWrap.Register(L);
         peldevio_toywar_ObjBehaviorWrap.Register(L);
         peldevio_toywar_UserModelWrap.Register(L);

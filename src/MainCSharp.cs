@@ -370,6 +370,7 @@ public class MainCSharp : MonoBehaviour
         }
 
         Uninit();
+        Destroy(gameObject);
         Application.LoadLevel("start");
     }
 

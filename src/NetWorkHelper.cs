@@ -1,4 +1,5 @@
 using peldevio;
+using UnityEngine;
 
 /// <summary>
 /// The network clients (RPCApplication over Ice, the lockstep relay over UDP) answer on their own
@@ -10,9 +11,16 @@ public class NetWorkHelper : IGlobalComServer
     public void OnAwake()
     {
         Loom loom = Loom.Current;
+        Debug.Log("NetWorkHelper: created");
     }
 
-    public void OnStart() { }
+    /// <summary>
+    /// MainCSharp has read the server settings (IPTap.txt) into Data by now.
+    /// </summary>
+    public void OnStart()
+    {
+        Debug.Log("NetWorkHelper: started, game server " + Data.GameServer + ", lockstep " + Data.Frame + ", update " + Data.UpdataUrl);
+    }
 
     public void OnUpdate() { }
 

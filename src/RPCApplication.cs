@@ -8,8 +8,9 @@ using UnityEngine;
 /// <summary>
 /// The game-server session: connects to the SessionFactory at ip:port, logs in (sdkLogin with a
 /// token, login without), keeps the session's service proxies, merges the user into UserModel and
-/// registers a NotifierI on the same connection so the server's pushes reach the models. Ice
-/// answers on its own threads; what touches the game is handed to the main thread through Loom.
+/// registers a NotifierI on the same connection so the server's pushes reach the models. The
+/// communicator's dispatcher hands every reply callback (the game's whenCompleted callbacks too) and
+/// every server call to the main thread through Loom.
 /// </summary>
 public class RPCApplication
 {
@@ -47,7 +48,9 @@ public class RPCApplication
         Debug.Log("rpc connect " + mIp + ":" + mPort + " user " + mUserId + " (" + mName + ", " + mLoginType + ")");
         try
         {
-            mCommunicator = Ice.Util.initialize();
+            Ice.InitializationData initData = new Ice.InitializationData();
+            initData.dispatcher = (call, con) => Loom.QueueOnMainThread(call);
+            mCommunicator = Ice.Util.initialize(initData);
             SessionFactoryPrx factory = SessionFactoryPrxHelper.uncheckedCast(
                 mCommunicator.stringToProxy("SessionFactory:tcp -h " + mIp + " -p " + mPort));
             Ice.ObjectAdapter adapter = mCommunicator.createObjectAdapter("");
@@ -74,11 +77,8 @@ public class RPCApplication
     {
         userService.begin_rename(newName).whenCompleted((string name) =>
         {
-            Loom.QueueOnMainThread(() =>
-            {
-                UserModel.instance.name = name;
-                Debug.Log("rpc renamed to " + name);
-            });
+            UserModel.instance.name = name;
+            Debug.Log("rpc renamed to " + name);
         }, OnError);
     }
 
@@ -90,11 +90,8 @@ public class RPCApplication
         roomService = session.roomService;
         battleService = session.battleService;
         mKeepAlive = new Timer(_ => mSessionService.begin_ping(), null, KeepAliveMs, KeepAliveMs);
-        Loom.QueueOnMainThread(() =>
-        {
-            UserModel.instance.merge(session.user);
-            Debug.Log("rpc logged in as " + UserModel.instance.id);
-        });
+        UserModel.instance.merge(session.user);
+        Debug.Log("rpc logged in as " + UserModel.instance.id);
     }
 
     void OnError(Ice.Exception e)

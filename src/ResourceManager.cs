@@ -22,6 +22,7 @@ public class ResourceManager : IGlobalComServer
     private static bool s_UseBundle;
     private static bool s_UseUIBundle;
     private static bool s_WatchDownLoad;
+    private static bool s_Restarted;
     private static long s_DownLoaded;
     private static long s_DownLoadTotal;
 
@@ -264,6 +265,14 @@ public class ResourceManager : IGlobalComServer
     public void OnAwake()
     {
         m_instance = this;
+        if (s_Restarted)
+        {
+            // The restart destroyed the old start scene with the audio pools' roots; AudioMgr
+            // takes the rebuilt scene's.
+            s_Restarted = false;
+            AudioMgr.Instance.Init();
+        }
+        Debug.Log("ResourceManager: created");
     }
 
     /// <summary>
@@ -276,6 +285,7 @@ public class ResourceManager : IGlobalComServer
         {
             new LuaScriptMgr();
         }
+        Debug.Log("ResourceManager: started, Lua VM ready");
     }
 
     public void OnUpdate() { }
@@ -285,12 +295,19 @@ public class ResourceManager : IGlobalComServer
     public void Enable(bool b) { }
 
     /// <summary>
-    /// The message handlers are cleared on a restart (GameMessageManager.OnRestart).
+    /// The message handlers are cleared on a restart (GameMessageManager.OnRestart). The Lua VM
+    /// goes too: the restarted game makes a new one and runs Main.lua and its modules afresh.
     /// </summary>
     public void OnRestart()
     {
+        s_Restarted = true;
         ClearResources();
         s_WatchDownLoad = false;
+        if (LuaScriptMgr.Instance != null)
+        {
+            LuaScriptMgr.Instance.Destroy();
+        }
+        MainCSharp.luaMgr = null;
     }
 
     public void OnApplicationQuit() { }

@@ -7,7 +7,9 @@ using UnityEngine;
 /// SceneLoader_main, Stage_1 and the stages after it: SceneLoader_gaming); OnUpdate then runs the
 /// loader's steps in order, Unload, ClearViews, BeginLoad, LoadScene, SetCamera, SetFPS,
 /// SetManager, OpenViews, LoadSceneEnd, one step per frame, each once the step before has called
-/// SetGoOn (GoOnFlag). A scene load therefore takes effect before the step after LoadScene.
+/// SetGoOn (GoOnFlag). A scene load therefore takes effect before the step after LoadScene. A
+/// scene asked for while another loads starts once that load's last step has run, so no loader
+/// stops half-way (its last steps open its views and unregister its handlers).
 /// </summary>
 public class SceneManager : IGlobalComServer
 {
@@ -26,6 +28,8 @@ public class SceneManager : IGlobalComServer
     private SceneLoader m_Loader;
     private List<Action> m_Steps;
     private int m_Step;
+    private SceneIndex? m_NextScene;
+    private bool m_NextShowLoading;
 
     public static SceneManager Instance
     {
@@ -40,6 +44,13 @@ public class SceneManager : IGlobalComServer
     /// </summary>
     public void ChangeScene(SceneIndex scene, bool showLoading)
     {
+        if (m_Loader != null)
+        {
+            m_NextScene = scene;
+            m_NextShowLoading = showLoading;
+            Debug.Log("SceneManager: " + scene + " waits for " + m_Loader.SceneIndex + " to load");
+            return;
+        }
         SceneLoader loader = CreateLoader(scene);
         if (loader == null)
         {
@@ -56,7 +67,8 @@ public class SceneManager : IGlobalComServer
         }
         m_Step = 0;
         GoOnFlag = true;
-        Debug.Log("SceneManager: change scene to " + scene);
+        StateBase state = StateManager.Instance == null ? null : StateManager.Instance.getCurrentState();
+        Debug.Log("SceneManager: change scene to " + scene + (state == null ? "" : " (in " + state.GetType().Name + ")"));
     }
 
     private SceneLoader CreateLoader(SceneIndex scene)
@@ -91,9 +103,13 @@ public class SceneManager : IGlobalComServer
     public void OnAwake()
     {
         m_instance = this;
+        Debug.Log("SceneManager: created");
     }
 
-    public void OnStart() { }
+    public void OnStart()
+    {
+        Debug.Log("SceneManager: started");
+    }
 
     public void OnUpdate()
     {
@@ -117,6 +133,12 @@ public class SceneManager : IGlobalComServer
             // As in Unity, a step that fails never calls SetGoOn, so the loading stops here.
             Debug.LogException(e);
         }
+        if (m_Loader == null && m_NextScene.HasValue)
+        {
+            SceneIndex next = m_NextScene.Value;
+            m_NextScene = null;
+            ChangeScene(next, m_NextShowLoading);
+        }
     }
 
     public void OnDestroy()
@@ -129,6 +151,7 @@ public class SceneManager : IGlobalComServer
     public void OnRestart()
     {
         m_Loader = null;
+        m_NextScene = null;
         m_CoroutineManager.StopAllCoroutine();
     }
 

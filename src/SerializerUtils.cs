@@ -40,7 +40,9 @@ public static class SerializerUtils
         using (XmlReader reader = XmlReader.Create(path, readerSettings()))
         {
             reader.MoveToContent();
-            return readTable(reader, voType);
+            Dictionary<string, object> rows = readTable(reader, voType);
+            Debug.Log("config table " + tableName + " loaded, rows: " + rows.Count);
+            return rows;
         }
     }
 
@@ -61,6 +63,7 @@ public static class SerializerUtils
                     throw new InvalidDataException("unknown config table " + tableName);
                 }
                 tables.Add(tableName, readTable(reader, voType));
+                Debug.Log("config table " + tableName + " loaded, rows: " + tables[tableName].Count);
             }
         }
         return tables;

@@ -31,9 +31,15 @@ public class TaskManager : IGlobalComServer
     {
     }
 
-    public void OnAwake() { }
+    public void OnAwake()
+    {
+        Debug.Log("TaskManager: created");
+    }
 
-    public void OnStart() { }
+    public void OnStart()
+    {
+        Debug.Log("TaskManager: started");
+    }
 
     public void OnUpdate() { }
 

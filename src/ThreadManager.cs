@@ -51,7 +51,10 @@ public class ThreadManager
             {
                 if (mEvents.Count == 0)
                 {
-                    Monitor.Wait(mEvents);
+                    if (mRunning)
+                    {
+                        Monitor.Wait(mEvents);
+                    }
                     continue;
                 }
                 job = mEvents.Dequeue();

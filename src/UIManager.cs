@@ -65,7 +65,10 @@ public class UIManager : IGlobalComServer
         }
     }
 
-    public void OnAwake() { }
+    public void OnAwake()
+    {
+        Debug.Log("UIManager: created");
+    }
 
     /// <summary>
     /// The start scene is complete by now; its UI objects are kept before the first scene load.
@@ -73,6 +76,7 @@ public class UIManager : IGlobalComServer
     public void OnStart()
     {
         FindRoots();
+        Debug.Log("UIManager: started, windows under " + s_UI.name + "/" + s_WindowRoot.parent.name + "/" + s_WindowRoot.name);
     }
 
     public void OnUpdate() { }

@@ -9,12 +9,14 @@ using UnityEngine;
 static class Harness
 {
     /// <summary>
-    /// Builds the start scene (UI, HUD, Main with MainCSharp and Main/AudioRoot's pools); the
-    /// inspector callback sets MainCSharp's fields before its Awake runs.
+    /// Builds the start scene (UI, HUD, Main with MainCSharp and Main/AudioRoot's pools) on a fresh
+    /// engine, with no message handlers left from an earlier boot; the inspector callback sets
+    /// MainCSharp's fields before its Awake runs.
     /// </summary>
     public static MainCSharp Boot(Action<MainCSharp> inspector = null)
     {
         HeadlessHost.Reset();
+        GameMessageManager.ClearAllMessage();
         new GameObject("UI");
         new GameObject("HUD");
         GameObject main = new GameObject("Main");

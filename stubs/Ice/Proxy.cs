@@ -234,11 +234,25 @@ namespace IceInternal
             _event.Set();
             if (cbs.Count > 0)
             {
-                ThreadPool.QueueUserWorkItem(_ => run(cbs));
+                schedule(() => run(cbs));
             }
         }
 
-        // Completion callbacks run on a pool thread, one at a time per invocation.
+        // On the communicator's dispatcher if it has one, else on a pool thread.
+        private void schedule(Action call)
+        {
+            Ice.Dispatcher dispatcher = proxy.communicator_.dispatcher_;
+            if (dispatcher != null)
+            {
+                dispatcher(call, proxy.fixed_);
+            }
+            else
+            {
+                ThreadPool.QueueUserWorkItem(_ => call());
+            }
+        }
+
+        // Completion callbacks run one at a time per invocation.
         private void run(List<Action> cbs)
         {
             lock (_callbackLock)
@@ -267,7 +281,7 @@ namespace IceInternal
                     return;
                 }
             }
-            ThreadPool.QueueUserWorkItem(_ => run(new List<Action> { a }));
+            schedule(() => run(new List<Action> { a }));
         }
 
         public bool wait()

@@ -21,7 +21,8 @@
 //   proxy    = identity name ("" = null), category, facet, bool oneway, host ("" = the connection
 //              that carried it), int32 port.
 // Requests are dispatched one at a time per connection, off the reading thread; AMI callbacks run
-// on pool threads. A connection dispatches requests to the adapter it serves (server side) or the
+// on pool threads (a communicator made with InitializationData.dispatcher hands both to it
+// instead). A connection dispatches requests to the adapter it serves (server side) or the
 // one given by setAdapter (client side, so a server can call back over the client's connection).
 using System;
 using System.Collections.Generic;
@@ -37,7 +38,12 @@ namespace Ice
     {
         public static Communicator initialize()
         {
-            return new Communicator();
+            return new Communicator(null);
+        }
+
+        public static Communicator initialize(InitializationData initData)
+        {
+            return new Communicator(initData.dispatcher);
         }
 
         public static Identity stringToIdentity(string s)
@@ -47,10 +53,24 @@ namespace Ice
         }
     }
 
+    // Runs a servant dispatch or an AMI callback (call) where the application wants it.
+    public delegate void Dispatcher(System.Action call, Connection con);
+
+    public class InitializationData
+    {
+        public Dispatcher dispatcher;
+    }
+
     public sealed class Communicator
     {
         private readonly Dictionary<string, Connection> _connections = new Dictionary<string, Connection>();
         private readonly List<ObjectAdapter> _adapters = new List<ObjectAdapter>();
+        internal readonly Dispatcher dispatcher_;
+
+        internal Communicator(Dispatcher dispatcher)
+        {
+            dispatcher_ = dispatcher;
+        }
 
         // "identity:tcp -h host -p port"
         public ObjectPrx stringToProxy(string s)
@@ -441,6 +461,11 @@ namespace Ice
                     else
                     {
                         IceInternal.Incoming inc = new IceInternal.Incoming(this, s, id);
+                        if (_comm.dispatcher_ != null)
+                        {
+                            _comm.dispatcher_(() => inc.invoke(_adapter), this);
+                            continue;
+                        }
                         lock (_pending)
                         {
                             _dispatchTail = _dispatchTail.ContinueWith(_ => inc.invoke(_adapter), TaskScheduler.Default);

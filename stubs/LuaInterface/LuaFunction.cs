@@ -57,11 +57,14 @@ namespace LuaInterface
         }
 
         // Pushes the error handler and the function; returns the old stack top for the other steps.
+        // A function of a retired VM pushes nothing, and PCall then calls nothing.
         public int BeginPCall()
         {
             LuaScriptMgr.ReleaseDropped();
             Lua lua = Lua.FromIntPtr(main);
             int top = lua.GetTop();
+            if (!Alive)
+                return top;
             lua.CheckStack(4);
             LuaScriptMgr.PushTraceback(main);
             PushSelf(lua);
@@ -71,6 +74,8 @@ namespace LuaInterface
         // Calls with the nargs values pushed since BeginPCall; a Lua error is logged and false returned.
         public bool PCall(int oldTop, int nargs)
         {
+            if (!Alive)
+                return false;
             return LuaScriptMgr.ProtectedCall(main, nargs, oldTop + 1);
         }
 

@@ -21,6 +21,7 @@ public partial class LuaScriptMgr
     readonly Lua lua;
     int helperRef;
     int tracebackRef;
+    bool closed;
 
     // Creates the VM, opens the standard libraries, points `require` at Assets/Lua, then registers
     // the project's DelegateFactory and LuaBinder (found by name: they live in the game assembly).
@@ -65,8 +66,19 @@ public partial class LuaScriptMgr
     // Runs Assets/Lua/Main.lua, then its global Main() if it defines one.
     public void Start()
     {
-        DoFile("Main");
+        UnityEngine.Debug.Log("Lua: started, running Main.lua");
+        if (DoFile("Main") != null)
+            UnityEngine.Debug.Log("Lua: Main.lua run");
         CallPath("Main", true, Array.Empty<object>());
+    }
+
+    // Retires the VM (a restart makes a new one): its LuaFunctions do nothing from now on. The
+    // native state stays allocated, so a delegate that still holds it fails softly.
+    public void Destroy()
+    {
+        closed = true;
+        if (Instance == this)
+            Instance = null;
     }
 
     // Calls the global Lua Update(deltaTime) if defined.
@@ -190,7 +202,7 @@ public partial class LuaScriptMgr
 
     internal static bool IsOpen(IntPtr main)
     {
-        return states.ContainsKey(main);
+        return states.TryGetValue(main, out LuaScriptMgr mgr) && !mgr.closed;
     }
 
     static LuaScriptMgr Of(IntPtr L)

@@ -189,6 +189,7 @@ namespace Servers
                 }
                 BattleNB battle = new BattleNB(server.nextRoom(), mapId, "", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
                     new[] { me }, seed, ai, server.RoomSize);
+                Console.WriteLine("game: room " + battle.uid + " on map " + mapId + " for " + u.id + " and " + ai.Length + " AI players");
                 if (u.notifier != null)
                 {
                     u.notifier.begin_updateBattle(battle);

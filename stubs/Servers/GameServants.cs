@@ -101,6 +101,8 @@ namespace Servers
                     lock (_server.sync)
                     {
                         u.add("gold", rankGold + killGold + skillGold);
+                        Console.WriteLine("game: battle on map " + battle.confId + " committed by " + u.id + ": rank " + p.rank + ", "
+                            + p.kill + " kills, " + p.skill + " skills, gold +" + (rankGold + killGold + skillGold) + " (now " + u.get("gold") + ")");
                     }
                 }
             }

@@ -102,6 +102,7 @@ namespace Servers
                 }
                 u.notifier = NotifierPrxHelper.uncheckedCast(current.con.createProxy(new Ice.Identity("Notifier", "")).ice_oneway());
             }
+            Console.WriteLine("game: " + userId + " logged in as " + u.name);
             foreach (string s in Services)
             {
                 _adapter.add(_servants[s], new Ice.Identity(s, userId));

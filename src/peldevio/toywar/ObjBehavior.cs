@@ -1490,6 +1490,14 @@ namespace peldevio.toywar
         {
             DWorld.Instance.RemovePhysicsPreListener(OnPhysicsPre);
             DWorld.Instance.RemovePhysicsPostListener(OnPhysicsPost);
+            if (mBody != null)
+            {
+                DWorld.Instance.RemoveObject(mBody);
+            }
+            if (playerDectetorBody != null)
+            {
+                DWorld.Instance.RemoveObject(playerDectetorBody);
+            }
             base.OnDestroy();
         }
 
@@ -1741,10 +1749,12 @@ namespace peldevio.toywar
 
         /// <summary>
         /// State logic runs before the skill updates. Grass state is refreshed before visibility,
-        /// because visibility reads isInGrass.
+        /// because visibility reads isInGrass. A pool slot the room left empty (no _obj) skips it
+        /// all, as in Update.
         /// </summary>
         private void OnPhysicsPost(Fix32 delta)
         {
+            if (_obj == null) return;
             state.OnPhysicsPost(delta);
             for (int i = 0; i < mSkills.Count; i++)
             {

@@ -273,6 +273,8 @@ public class ConfReader {
 					}
 					system_xlsx_Language.Add(data.id, data);
 				}
+			} else {
+				ms.Position = positionToEnd;
 			}
 		}
 	}
