@@ -18,9 +18,9 @@ public class Attack : ObjAction
 
     public override void OnStart()
     {
-        // The sword length is taken once, when the task starts, and is the target's length, not
-        // this unit's.
-        swordLengthSqr = Fix32.Square(target.Value.sword.scaledLength);
+        // The reach is this unit's own sword length, taken when the task starts.
+        swordLengthSqr = Fix32.Square(mOB.sword.scaledLength);
+        LogStart("attacks " + target.Value.battleObj._username);
     }
 
     public override TaskStatus OnUpdate()

@@ -21,4 +21,13 @@ public class DBodyComponent : MonoBehaviour {
         body.AddCollideLayer(LayerType.Player, LayerType.Fract);
         DWorld.Instance.AddObject(body);
     }
+
+    private void OnDestroy()
+    {
+        // The world outlives the scene, so the block leaves it with the scene.
+        if (body != null)
+        {
+            DWorld.Instance.RemoveObject(body);
+        }
+    }
 }

@@ -14,6 +14,11 @@ public class Dash : ObjAction
 {
     public SharedVector2F dir;
 
+    public override void OnStart()
+    {
+        LogStart("dashes");
+    }
+
     public override TaskStatus OnUpdate()
     {
         mOB.Dash(dir.Value);

@@ -264,14 +264,14 @@ public class IsNearShrinkEdge : ObjConditional
 
 	public override TaskStatus OnUpdate()
 	{
-		// Success means within dist of any side of the sceneMin..sceneMax box. move is written
-		// only on the Failure path.
+		// Success means within dist of any side of the sceneMin..sceneMax box; move then points
+		// to the centre.
+		move.Value = center.Value - mOB.body.Position;
 		if (mOB.body.Position.x < mOB.game.sceneMin.x + dist ||
 			mOB.body.Position.x > mOB.game.sceneMax.x - dist ||
 			mOB.body.Position.y < mOB.game.sceneMin.y + dist ||
 			mOB.body.Position.y > mOB.game.sceneMax.y - dist)
 			return TaskStatus.Success;
-		move.Value = center.Value - mOB.body.Position;
 		return TaskStatus.Failure;
 	}
 }

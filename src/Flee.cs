@@ -21,6 +21,7 @@ public class Flee : ObjAction
         // The direction is fixed when the flee starts and does not follow the target afterwards.
         mDir = mOB.body.Position - target.Value.body.Position;
         mTime = Fix32.Zero;
+        LogStart("flees from " + target.Value.battleObj._username);
     }
 
     public override TaskStatus OnUpdate()

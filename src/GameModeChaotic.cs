@@ -34,6 +34,12 @@ public class GameModeChaotic : GameModeLockStep
         }
         TryRebirthRobot(mConfigs.battle.minUnit - onTG);
     }
+    public override void End()
+    {
+        base.End();
+        // The heroes are gone; their last Update of this frame must find no crown holder.
+        mCrownPlayerId = -1;
+    }
     public override IEnumerator ShowDeath(ObjBehavior ob)
     {
         if (ob.isPlayer)

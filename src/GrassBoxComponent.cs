@@ -70,6 +70,15 @@ public class GrassBoxComponent : MonoBehaviour, IDBodyComponent
         }
     }
 
+    private void OnDestroy()
+    {
+        // The world outlives the scene, so the bush leaves it with the scene.
+        if (mBody != null)
+        {
+            DWorld.Instance.RemoveObject(mBody);
+        }
+    }
+
     // return fractive position randomly
     public static FixedMath.Vector2F FindCurrRandGrassPos(int curr)
     {

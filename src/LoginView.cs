@@ -31,6 +31,7 @@ public class LoginView : BaseView<LoginView> {
 
         waitPanel = transform.Find("Waiting").gameObject;
         sprObj = transform.Find("Waiting/juhua").gameObject;
+        UIEventListener.Get(transform.Find("TestBtn").gameObject).onClick = TestBtn;
 
         TooLs a = new TooLs();
     }

@@ -12,6 +12,11 @@ public class MoveToFract : ObjAction
 {
     public SharedFractComponent fract;
 
+    public override void OnStart()
+    {
+        LogStart("goes for a fragment at " + fract.Value.body.Position);
+    }
+
     public override TaskStatus OnUpdate()
     {
         mOB.doTransform(fract.Value.body.Position - mOB.body.Position);

@@ -24,6 +24,7 @@ public class ObjMoveInGrass : ObjAction
         GrassBoxComponent grass = target.Value.component as GrassBoxComponent;
         mGrassId = grass.num;
         CalcPath();
+        LogStart("hides in grass " + mGrassId);
     }
     
     public override TaskStatus OnUpdate()

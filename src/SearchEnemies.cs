@@ -61,6 +61,7 @@ public class SearchEnemies : ObjAction
             return TaskStatus.Failure;
         }
 
+        LogStart("searches: " + enemies.Value.Count + " enemies within " + searchRange.Value);
         if (findFlags != null)
         {
             // Raising the flags lets FindAttackTarget and FindFleeTarget do one selection on these

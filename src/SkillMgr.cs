@@ -9,24 +9,22 @@ public class SkillMgr {
     private static SkillMgr _instance;
     private Dictionary<string, object> mSkillList = new Dictionary<string, object>();
 
-    /// <summary>
-    /// The Lua side of the manager is loaded once, before the first instance is created.
-    /// </summary>
     public static SkillMgr getInstance()
     {
         if (_instance == null) {
-            LuaScriptMgr.Instance.DoFile("Logic.SkillMgr");
             _instance = new SkillMgr ();
         }
         return _instance;   
     }
 
     /// <summary>
-    /// Ids are read in order from 1 up to 98 and loading stops at the first missing id, so a gap
-    /// hides every later skill.
+    /// The Lua side of the manager is loaded with the skills, into the Lua VM of this run of the
+    /// game (a restart makes a new one). Ids are read in order from 1 up to 98 and loading stops at
+    /// the first missing id, so a gap hides every later skill.
     /// </summary>
     public void loadSkills()
     {
+        LuaScriptMgr.Instance.DoFile("Logic.SkillMgr");
         mSkillList.Clear();
         for (int i = 1; i < 99; i++)
         {

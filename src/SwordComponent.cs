@@ -175,13 +175,14 @@ public class SwordComponent
 
     private void OnCollide(DBody other)
     {
-        // Only Block and TreasureBox take hits, and only when they have a component.
+        // Only Block and TreasureBox take hits, and only when they have a component; the owner's
+        // own body, which the blade's circle touches, is never hit.
         if (other.layer != (uint)LayerType.Block && other.layer != (uint)LayerType.TreasureBox)
         {
             return;
         }
 
-        if (other.component == null)
+        if (other.component == null || other == mOB.body)
         {
             return;
         }

@@ -43,6 +43,15 @@ public class TreasureBoxComponent : MonoBehaviour, IDBodyComponent
         DWorld.Instance.AddObject(mBody);
 	}
 
+	void OnDestroy()
+	{
+		// The world outlives the scene, so an unopened box leaves it with the scene.
+		if (mBody != null)
+		{
+			DWorld.Instance.RemoveObject(mBody);
+		}
+	}
+
 	private void Hit()
 	{
 		// A box that starts at zero tolerance never opens, and hits after opening are ignored.

@@ -10,6 +10,11 @@ using peldevio.toywar;
 [TaskCategory("RobotActions")]
 public class WindChop : ObjAction
 {
+    public override void OnStart()
+    {
+        LogStart("whirls");
+    }
+
     public override TaskStatus OnUpdate()
     {
         mOB.WindChop();

@@ -31,18 +31,7 @@ public class SceneBehaviourTests
     public void SceneBehavioursDoTheirWork()
     {
         // The engine logs what a behaviour throws; none may.
-        System.IO.TextWriter console = Console.Out;
-        System.IO.StringWriter log = new System.IO.StringWriter();
-        Console.SetOut(log);
-        try
-        {
-            PlaceAndRun();
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        Assert.DoesNotContain("Error:", log.ToString());
+        Assert.DoesNotContain("Error:", Harness.Logged(PlaceAndRun));
     }
 
     static void PlaceAndRun()

@@ -24,22 +24,6 @@ public class ViewTests : IDisposable
         CtrlManager.DestroyAllWindows();
     }
 
-    static string Logged(Action action)
-    {
-        TextWriter console = Console.Out;
-        StringWriter log = new StringWriter();
-        Console.SetOut(log);
-        try
-        {
-            action();
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
-    }
-
     [Fact]
     public void EveryViewOpensFromItsPrefabWithInitRun()
     {
@@ -50,7 +34,7 @@ public class ViewTests : IDisposable
         {
             CtrlManager.CloseWindow(name);
             TUIWindow win = null;
-            string log = Logged(() => win = CtrlManager.OpenWindow(name));
+            string log = Harness.Logged(() => win = CtrlManager.OpenWindow(name));
             Assert.True(win != null, name + " did not open: " + log);
             Assert.DoesNotContain("Error:", log);
             Assert.Same(win.transform, CtrlManager.GetCtrl(name).transform);

@@ -286,11 +286,9 @@ namespace Ice
                     }
                 }
             }
-            catch (SocketException)
+            catch (System.Exception ex) when (ex is SocketException || ex is ObjectDisposedException || ex is InvalidOperationException)
             {
-            }
-            catch (ObjectDisposedException)
-            {
+                // The adapter was destroyed: the listener is closed (or closed before accepting).
             }
         }
 

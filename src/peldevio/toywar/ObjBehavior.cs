@@ -637,6 +637,7 @@ namespace peldevio.toywar
             mBody.AddOnCollideListener(OnCollide);
             mBody.AddOnTriggerListener(OnMyTriggerEnter, OnMyTriggerOut);
             mScale = Fix32.One;
+            mScaledRadius = radius;
             DWorld.Instance.AddPhysicsPreListener(OnPhysicsPre);
             DWorld.Instance.AddPhysicsPostListener(OnPhysicsPost);
             mInput = new ObjInput(this);
@@ -1497,6 +1498,10 @@ namespace peldevio.toywar
             if (playerDectetorBody != null)
             {
                 DWorld.Instance.RemoveObject(playerDectetorBody);
+            }
+            if (mSword != null)
+            {
+                mSword.Destroy();
             }
             base.OnDestroy();
         }
@@ -2739,8 +2744,6 @@ namespace peldevio.toywar
             public ObjStateDash(ObjBehavior ob)
                 : base(ob)
             {
-                // Fixed at construction from the speed at that time.
-                mSpeed = mOB.speed * mOB.mConfigs.skill.dashSpeedRatio;
             }
 
             public override EState state
@@ -2774,6 +2777,7 @@ namespace peldevio.toywar
 
                 mOB.CastSkillById(Skill.ConditionEnum.onDash, mOB, null);
                 mOB.rage -= mOB.mConfig.rage_dash * mOB.mDashConsume;
+                mSpeed = mOB.speed * mOB.mConfigs.skill.dashSpeedRatio;
                 mTime = Fix32.Zero;
                 mOB.mIsInvincible = true;
                 mOB.mCanOperate = false;
@@ -2794,7 +2798,8 @@ namespace peldevio.toywar
             }
 
             /// <summary>
-            /// Each blocking or player body is hurt at most once per dash.
+            /// Each blocking or player body is hurt at most once per dash; a scene block, which has
+            /// no component, is only met.
             /// </summary>
             public override void OnCollide(DBody other)
             {
@@ -2804,7 +2809,8 @@ namespace peldevio.toywar
                     return;
                 mDashColliders.Add(other);
                 Fix32 harm = mOB.mConfigs.GetDashHarm(mOB.mConfig, mOB.mLevel, mOB.rage) * mOB.mDashHarm;
-                other.component.Hurt(harm, mOB, (int)EHurtType.Dash);
+                if (null != other.component)
+                    other.component.Hurt(harm, mOB, (int)EHurtType.Dash);
 
                 if (mOB.isPlayer)
                 {
