@@ -9,5 +9,9 @@ done
 dotnet stubs/Servers/bin/Debug/net10.0/Servers.dll &
 servers=$!
 trap 'kill $servers 2>/dev/null' EXIT
-sleep 1
+# Wait until the servers listen (HTTP starts last), or give up if they stopped.
+until (exec 3<>/dev/tcp/127.0.0.1/18080) 2>/dev/null; do
+    kill -0 $servers 2>/dev/null || exit 1
+    sleep 0.1
+done
 dotnet example/bin/Debug/net10.0/Example.dll "$@"

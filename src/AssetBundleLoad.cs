@@ -196,7 +196,7 @@ public class AssetBundleLoad
         HttpDownLoad httpdownload = new HttpDownLoad();
         string dataPath = UnityEngine.Application.persistentDataPath;
         string url = Data.UpdataUrl + "/" + platform + "/";
-        string random = DateTime.Now.ToString("yyyyMMddHHmmss");
+        string random = DateTime.Now.ToString("yyyymmddhhmmss");
         string listUrl = url + "files.txt?v=" + random;
         string message = string.Empty;
         message = "开始更新流程" + listUrl;

@@ -202,7 +202,7 @@ public class BraneNia : MonoBehaviour
 	private static BraneNia CreateInstance()
 	{
 		GameObject go = new GameObject("BraneNia");
-		BraneNia reval = _instance = go.AddComponent<BraneNia>();
+		BraneNia reval = go.AddComponent<BraneNia>();
 		reval.impl = Application.platform == RuntimePlatform.Android ? (BraneNiaInterface)go.AddComponent<BraneNiaAndroid>() : go.AddComponent<BraneNiaUnity>();
 		return reval;
 	}

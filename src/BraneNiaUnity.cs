@@ -321,14 +321,11 @@ public class BraneNiaUnity : BraneNiaInterface
 
     /**
     * Pay: there is no store on this platform, so every payment is reported unpaid through the
-    * SDK's own fail callback.
+    * SDK's fail callback.
     */
     public override void Pay(string order, string price, string productId, string productName, string productDetail, string currency)
     {
-        Dictionary<string, object> result = new Dictionary<string, object>();
-        result["errCode"] = BraneNia.ERROR_UNKNOWN;
-        result["message"] = "unpaid: no store on this platform (order " + order + ")";
-        braneNia.OnPayFail(BraneNia.JsonSerialize(result));
+        braneNia.OnPayFailInternal(BraneNia.ERROR_UNKNOWN, "unpaid: no store on this platform (order " + order + ")");
     }
 
     public override void Share(string socialPlatform, string title, string textContent, string netImgUrl, string shareContentUrl)

@@ -10,14 +10,13 @@ using peldevio;
 /// </summary>
 public class HttpDownLoad
 {
-    private Thread mThread;
     private HttpClient mClient;
 
     public void DownLoad(string url, string localFile, Action<string> callBack, ThreadPriority priority)
     {
         mClient = new HttpClient();
         HttpClient client = mClient;
-        mThread = new Thread(() =>
+        Thread thread = new Thread(() =>
         {
             try
             {
@@ -30,9 +29,9 @@ public class HttpDownLoad
                 UnityEngine.Debug.LogError("download " + url + ": " + e.Message);
             }
         });
-        mThread.Priority = priority;
-        mThread.IsBackground = true;
-        mThread.Start();
+        thread.Priority = priority;
+        thread.IsBackground = true;
+        thread.Start();
     }
 
     public void Close()

@@ -21,19 +21,16 @@ public class NotifierI : NotifierDisp_
         cb__.ice_response();
         Debug.Log("Telnomex Start to UpdateUserAsync");
         // Coin display listeners are notified only after the user model holds the merged values.
-        // Both run on the main thread, which owns the models and the message queue.
-        peldevio.Loom.QueueOnMainThread(() =>
-        {
-            UserModel.instance.merge(nb);
-            GameMessage msg = GameMessageManager.GetMessage(ClientMsg.MSG_UPDATE_COINS, 0, 0f);
-            GameMessageManager.DispatchMsg(msg);
-        });
+        UserModel.instance.merge(nb);
+        GameMessage msg = GameMessageManager.GetMessage(ClientMsg.MSG_UPDATE_COINS, 0, 0f);
+        GameMessageManager.DispatchMsg(msg);
     }
 
 	 public override void updateBattle_async(AMD_Notifier_updateBattle cb__, BattleNB nb, Current current__)
     {
-         // Battle state is merged on the main thread, which owns the room model; the server is
-         // answered once the merge is queued.
+         // The communicator's dispatcher runs this on the main thread already. The merge is queued
+         // to run a frame later, once the battle scene's last loading step has opened
+         // FightMainView: the heroes that the merge starts update it.
          peldevio.Loom.QueueOnMainThread(() => RoomModel.Instance.merge(nb));
          cb__.ice_response();
     }

@@ -29,7 +29,6 @@ public class SceneManager : IGlobalComServer
     private List<Action> m_Steps;
     private int m_Step;
     private SceneIndex? m_NextScene;
-    private bool m_NextShowLoading;
 
     public static SceneManager Instance
     {
@@ -37,17 +36,14 @@ public class SceneManager : IGlobalComServer
     }
 
     /// <summary>
-    /// Starts loading a scene; the first step runs on the next OnUpdate. With showLoading the
-    /// LoadingView window (driven by the loaders' Client_Progress_Change progress) is open from
-    /// after ClearViews until the last step; the callers pass false, since the login and battle
-    /// loaders open their own loading windows.
+    /// Starts loading a scene; the first step runs on the next OnUpdate. The callers pass
+    /// showLoading false: the login and battle loaders open their own loading windows.
     /// </summary>
     public void ChangeScene(SceneIndex scene, bool showLoading)
     {
         if (m_Loader != null)
         {
             m_NextScene = scene;
-            m_NextShowLoading = showLoading;
             Debug.Log("SceneManager: " + scene + " waits for " + m_Loader.SceneIndex + " to load");
             return;
         }
@@ -60,11 +56,6 @@ public class SceneManager : IGlobalComServer
         m_Loader = loader;
         m_Steps = new List<Action>() { loader.Unload, loader.ClearViews, loader.BeginLoad, loader.LoadScene,
             loader.SetCamera, loader.SetFPS, loader.SetManager, loader.OpenViews, loader.LoadSceneEnd };
-        if (showLoading)
-        {
-            m_Steps.Insert(2, OpenLoadingView);
-            m_Steps.Add(CloseLoadingView);
-        }
         m_Step = 0;
         GoOnFlag = true;
         StateBase state = StateManager.Instance == null ? null : StateManager.Instance.getCurrentState();
@@ -86,18 +77,6 @@ public class SceneManager : IGlobalComServer
             return new SceneLoader_gaming(scene, this);
         }
         return null;
-    }
-
-    private void OpenLoadingView()
-    {
-        CtrlManager.OpenWindow("LoadingView");
-        GoOnFlag = true;
-    }
-
-    private void CloseLoadingView()
-    {
-        CtrlManager.CloseWindow("LoadingView");
-        GoOnFlag = true;
     }
 
     public void OnAwake()
@@ -137,7 +116,7 @@ public class SceneManager : IGlobalComServer
         {
             SceneIndex next = m_NextScene.Value;
             m_NextScene = null;
-            ChangeScene(next, m_NextShowLoading);
+            ChangeScene(next, false);
         }
     }
 

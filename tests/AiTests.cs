@@ -6,6 +6,7 @@ using peldevio.toywar;
 using Servers;
 using UnityEngine;
 using Xunit;
+using static Harness;
 
 /// <summary>
 /// One robot's behaviour tree (Prefabs/AI/bot_normal) in a crown battle against the game-server
@@ -25,18 +26,8 @@ public class AiTests : IDisposable
 
     public void Dispose()
     {
-        if (Data.currstate == "State_gaming")
-        {
-            LockStepMain.FORCE_QUIT = true;
-            Harness.TickUntil(() => StateManager.Instance.getCurrentState() is State_result, 300);
-        }
-        LockStepMain.instance.Shutdown();
+        Harness.EndBattle();
         game.Stop();
-    }
-
-    private static IGameMode Game
-    {
-        get { return ACSingleton<GameModeMgr>.instance.game; }
     }
 
     private static BehaviorTree Tree(ObjBehavior ob)
@@ -49,12 +40,6 @@ public class AiTests : IDisposable
         return Vector2F.Distance(bot.body.Position, foe.body.Position);
     }
 
-    private static void Place(ObjBehavior ob, int x, int y)
-    {
-        ob.body.Transform(new Vector2F(x, y) - ob.body.Position);
-        ob.body.Velocity = Vector2F.Zero;
-    }
-
     /// <summary>
     /// Boots into a crown battle stepped locally. While the heroes are still invincible (their
     /// swords are built around them when they turn Alive), the first robot stands at (bx,by), the
@@ -63,13 +48,7 @@ public class AiTests : IDisposable
     /// </summary>
     private void Battle(string user, int bx, int by, int fx, int fy)
     {
-        Harness.Boot(m => m.dontUseLockstepSvr = true);
-        HeadlessHost.Tick();
-        Data.GameServer = "http://127.0.0.1:9";
-        Assert.True(Harness.TickUntil(() => GameObject.Find("LoginView") != null, 600));
-        MainCSharp.instance.rpc = new RPCApplication("127.0.0.1", game.Port, user, user, "", "guest", "");
-        MainCSharp.instance.rpc.mainAsync();
-        Assert.True(Harness.TickUntil(() => UserModel.instance.id == user, 600, 5));
+        Harness.Login(game, user, m => m.dontUseLockstepSvr = true);
         Data.map = 5;
         Data.mode = EGameMode.Chaotic;
         StateManager.Instance.ChangeState("State_gaming");
@@ -80,10 +59,10 @@ public class AiTests : IDisposable
         {
             Tree(Game.heroes[i]).DisableBehavior();
         }
-        Place(bot, bx, by);
-        Place(foe, fx, fy);
-        Place(Game.player, -50, -50);
-        Place(Game.heroes[6], 150, 150);
+        Place(bot, new Vector2F(bx, by));
+        Place(foe, new Vector2F(fx, fy));
+        Place(Game.player, new Vector2F(-50, -50));
+        Place(Game.heroes[6], new Vector2F(150, 150));
         Assert.True(Harness.TickUntil(() => Game.heroes.All(h => h._obj == null || h.state.state == ObjBehavior.EState.Alive), 200, 0));
         // Their swords are built around them now: nothing is in reach, so no one is hurt, not
         // even by his own sword.
@@ -173,7 +152,8 @@ public class AiTests : IDisposable
         // A group of its own: bushes of earlier battles stay in their groups.
         bush.AddComponent<GrassBoxComponent>().num = 11;
 
-        Assert.True(Harness.TickUntil(() => bot.isInGrass(), 90, 10));
+        // It searches once its running branch ends (a move or a wait of up to a second), then walks in.
+        Assert.True(Harness.TickUntil(() => bot.isInGrass(), 150, 10));
         Assert.False(Harness.TickUntil(() => !bot.isInGrass(), 60, 0));
     }
 

@@ -110,21 +110,6 @@ public class BootTests
         Assert.Equal(new[] { "bool True", "void" }, answers);
     }
 
-    // The start scene as the example builds it, again when the restart loads "start".
-    static void BuildStartScene(string scene)
-    {
-        if (scene != "start")
-        {
-            return;
-        }
-        new GameObject("UI");
-        new GameObject("HUD");
-        GameObject main = new GameObject("Main");
-        GameObject audioRoot = new GameObject("AudioRoot");
-        audioRoot.transform.SetParent(main.transform);
-        main.AddComponent<MainCSharp>();
-    }
-
     [Fact]
     public void F12BootsAgainCleanlyAndF11Quits()
     {
@@ -132,20 +117,27 @@ public class BootTests
         Assert.True(Harness.TickUntil(() => MainCSharp.luaMgr != null, 200));
         StateManager firstStates = StateManager.Instance;
         LuaScriptMgr firstLua = MainCSharp.luaMgr;
-        HeadlessHost.SceneLoaded += BuildStartScene;
+        // The start scene is built again when the restart loads "start", as the example does.
+        Action<string> rebuild = scene => { if (scene == "start") Harness.StartScene(); };
+        HeadlessHost.SceneLoaded += rebuild;
         try
         {
-            HeadlessHost.TapKey(KeyCode.F12);
-            Assert.True(Harness.TickUntil(() => MainCSharp.instance != null && MainCSharp.instance != first, 5));
-            Assert.True(first == null);
-            Assert.NotSame(firstStates, StateManager.Instance);
-            Assert.True(Harness.TickUntil(() => MainCSharp.luaMgr != null && StateManager.Instance.getCurrentState() is State_login, 200));
-            Assert.NotSame(firstLua, MainCSharp.luaMgr);
-            Assert.True(Harness.TickUntil(() => GameObject.Find("UI/Camera/Windows/LoginView") != null, 200));
+            string log = Harness.Logged(() =>
+            {
+                HeadlessHost.TapKey(KeyCode.F12);
+                Assert.True(Harness.TickUntil(() => MainCSharp.instance != null && MainCSharp.instance != first, 5));
+                Assert.True(first == null);
+                Assert.NotSame(firstStates, StateManager.Instance);
+                Assert.True(Harness.TickUntil(() => MainCSharp.luaMgr != null && StateManager.Instance.getCurrentState() is State_login, 200));
+                Assert.NotSame(firstLua, MainCSharp.luaMgr);
+                Assert.True(Harness.TickUntil(() => GameObject.Find("UI/Camera/Windows/LoginView") != null, 200));
+            });
+            // The new VM runs Main.lua and its modules afresh, through to the end.
+            Assert.Contains("Lua: Main.lua run", log);
         }
         finally
         {
-            HeadlessHost.SceneLoaded -= BuildStartScene;
+            HeadlessHost.SceneLoaded -= rebuild;
         }
         HeadlessHost.TapKey(KeyCode.F11);
         Assert.True(Harness.TickUntil(() => HeadlessHost.QuitRequested, 5));

@@ -250,14 +250,14 @@ public class ConfigTests : IDisposable
         MainCSharp boot = Harness.Boot();
         LoadAsLua();
         Dictionary<string, Row> lang = Rows("SysLanguageVo");
-        // A view: label "A" (row 5), "Hidden/B" (row 14, under an inactive object), "Plain" (none).
+        // A view: label "A" (row 21), "Hidden/B" (row 22, under an inactive object), "Plain" (none).
         Func<Transform> view = () =>
         {
             Transform root = new GameObject("View").transform;
             GameObject hidden = new GameObject("Hidden");
             hidden.transform.SetParent(root);
             hidden.SetActive(false);
-            foreach ((string name, Transform parent, int index) in new[] { ("A", root, 5), ("B", hidden.transform, 14), ("Plain", root, 0) })
+            foreach ((string name, Transform parent, int index) in new[] { ("A", root, 21), ("B", hidden.transform, 22), ("Plain", root, 0) })
             {
                 UILabel l = new GameObject(name).AddComponent<UILabel>();
                 l.transform.SetParent(parent);
@@ -266,7 +266,7 @@ public class ConfigTests : IDisposable
             }
             return root;
         };
-        Action<Transform, string> shows = (root, column) => Assert.Equal(new[] { lang["5"][column], lang["14"][column], "-" },
+        Action<Transform, string> shows = (root, column) => Assert.Equal(new[] { lang["21"][column], lang["22"][column], "-" },
             new[] { "A", "Hidden/B", "Plain" }.Select(p => root.Find(p).GetComponent<UILabel>().text));
 
         // First start: no choice saved yet, so English.

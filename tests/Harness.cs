@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using FixedMath;
 using net.telnomex.app.rpc;
@@ -20,8 +21,24 @@ static class Harness
     /// </summary>
     public static MainCSharp Boot(Action<MainCSharp> inspector = null)
     {
+        NewRun();
+        return StartScene(inspector);
+    }
+
+    /// <summary>
+    /// What a new run of the game starts from: a fresh engine, no message handlers, and no SDK
+    /// object (made once per run; Reset destroyed the last one, which its static still holds).
+    /// </summary>
+    public static void NewRun()
+    {
         HeadlessHost.Reset();
         GameMessageManager.ClearAllMessage();
+        typeof(BraneNia).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+    }
+
+    /// <summary>The start scene's objects, as example/Program.cs builds them (again after a restart).</summary>
+    public static MainCSharp StartScene(Action<MainCSharp> inspector = null)
+    {
         new GameObject("UI");
         new GameObject("HUD");
         GameObject main = new GameObject("Main");
@@ -64,6 +81,30 @@ static class Harness
 
     private static int sUsers;
 
+    /// <summary>
+    /// Boots to the login screen (the game's own sign-in finds no server) and logs user in to the
+    /// game-server stand-in through RPCApplication, as the sign-in's success does, until UserModel has it.
+    /// </summary>
+    public static void Login(GameServer server, string user, Action<MainCSharp> inspector = null)
+    {
+        Boot(inspector);
+        // The settings are read in the first frame; Login.lua's sign-in then finds no server.
+        HeadlessHost.Tick();
+        Data.GameServer = "http://127.0.0.1:9";
+        if (!TickUntil(() => GameObject.Find("LoginView") != null, 600, 0)) throw new TimeoutException("login view");
+        MainCSharp.instance.rpc = new RPCApplication("127.0.0.1", server.Port, user, user, "", "guest", "");
+        MainCSharp.instance.rpc.mainAsync();
+        if (!TickUntil(() => UserModel.instance.id == user, 600, 5)) throw new TimeoutException("login");
+    }
+
+    /// <summary>Login, then State_main until the main view is open.</summary>
+    public static void MainMenu(GameServer server, string user, Action<MainCSharp> inspector = null)
+    {
+        Login(server, user, inspector);
+        StateManager.Instance.ChangeState("State_main");
+        if (!TickUntil(() => GameObject.Find("MainView/Start") != null, 300, 0)) throw new TimeoutException("main view");
+    }
+
     public static IGameMode Game
     {
         get { return ACSingleton<GameModeMgr>.instance.game; }
@@ -86,16 +127,8 @@ static class Harness
     /// <summary>The same with the player's hero (its row) chosen in the main menu first.</summary>
     public static void Battle(GameServer server, int hero, EGameMode mode, int seed, Action<MainCSharp> inspector, Action scene, params int[] seats)
     {
-        Boot(m => { m.dontUseLockstepSvr = true; m.noAI = true; inspector?.Invoke(m); });
-        HeadlessHost.Tick();
-        Data.GameServer = "http://127.0.0.1:9";
-        if (!TickUntil(() => GameObject.Find("LoginView") != null, 600, 0)) throw new TimeoutException("login view");
         string user = "p" + ++sUsers;
-        MainCSharp.instance.rpc = new RPCApplication("127.0.0.1", server.Port, user, user, "", "guest", "");
-        MainCSharp.instance.rpc.mainAsync();
-        if (!TickUntil(() => UserModel.instance.id == user, 600, 5)) throw new TimeoutException("login");
-        StateManager.Instance.ChangeState("State_main");
-        if (!TickUntil(() => GameObject.Find("MainView/Start") != null, 300, 0)) throw new TimeoutException("main view");
+        MainMenu(server, user, m => { m.dontUseLockstepSvr = true; m.noAI = true; inspector?.Invoke(m); });
         Data.RoleIndex = 0;
         ((State_main)StateManager.Instance.getCurrentState()).SendSelectIndex(hero);
         if (!TickUntil(() => Data.RoleIndex == hero, 300, 5)) throw new TimeoutException("hero");

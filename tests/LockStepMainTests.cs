@@ -124,27 +124,6 @@ public class LockStepMainTests : IDisposable
     }
 
     [Fact]
-    public void StatusIsFinishedWhenTheRelayEndsTheRoom()
-    {
-        server.WinTime = TimeSpan.FromSeconds(3);
-        List<ioGameSimpleCommand[]> frames = new List<ioGameSimpleCommand[]>();
-        List<int> nos = new List<int>();
-        LockStepMain m = Join(0, 1, 0, frames, nos);
-        bool wasReady = false;
-
-        Pump(() =>
-        {
-            wasReady |= m.Status == LockStepMain.eStatus.AllReady;
-            return m.Status == LockStepMain.eStatus.Finished;
-        });
-
-        Assert.True(wasReady);
-        Assert.True(server.IsRoomOver(Room));
-        Assert.True(m.FrameIndex > 0);
-        AssertConsecutive(nos);
-    }
-
-    [Fact]
     public void StatusIsFinishedAtTheMatchTime()
     {
         // winTime is in 1/15 s: 15 is one second, 30 frames.

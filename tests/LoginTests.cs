@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using net.telnomex.app.rpc;
 using peldevio.toywar;
 using Servers;
@@ -34,8 +33,6 @@ public class LoginTests : IDisposable
         http.AddApp(AppId, AppKey);
         http.Start(0);
         FreshUser.Clear();
-        // The SDK object is made once per run of the game; each test is a new run.
-        typeof(BraneNia).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
     public void Dispose()
@@ -88,7 +85,7 @@ public class LoginTests : IDisposable
     [Fact]
     public void GuestSignInGivesATokenTheServiceAccepts_AWrongKeyIsRefused()
     {
-        HeadlessHost.Reset();
+        Harness.NewRun();
         PlayerPrefs.DeleteKey("BraneNia_username");
         PlayerPrefs.DeleteKey("BraneNia_password");
         BraneNia sdk = BraneNia.Instance;

@@ -60,7 +60,7 @@ public class LuaTests : IDisposable
         GameMessageManager.DispatchMsg(GameMessage.CreateMessage(GameMessageType.Client, (int)ClientC2C.UI_Para, cfg));
         HeadlessHost.Tick();
         Assert.Null(cfg.battle);
-        Assert.Equal("Back", Data.SDK_URL);
+        Assert.Equal("The poison zone is closing in!", Data.SDK_URL);
 
         states.ChangeState(typeof(Idle).AssemblyQualifiedName);
         HeadlessHost.Tick();

@@ -6,6 +6,7 @@ using peldevio.toywar;
 using Servers;
 using UnityEngine;
 using Xunit;
+using static Harness;
 
 /// <summary>
 /// A match from the main menu to the result (matching, room, lockstep, HUD, life bars, result and
@@ -27,38 +28,18 @@ public class MatchTests : IDisposable
 
     public void Dispose()
     {
-        // A running match ends by its own path, so its mode lets go of the shared world.
-        if (Data.currstate == "State_gaming")
-        {
-            LockStepMain.FORCE_QUIT = true;
-            Harness.TickUntil(() => StateManager.Instance.getCurrentState() is State_result, 300);
-        }
         observer?.Shutdown();
-        LockStepMain.instance.Shutdown();
+        EndBattle();
         relay.Stop();
         game.Stop();
     }
 
-    private static IGameMode Game
-    {
-        get { return ACSingleton<GameModeMgr>.instance.game; }
-    }
-
-    /// <summary>Boots, logs in to the game-server stand-in and enters the main menu.</summary>
+    /// <summary>Logs in to the game-server stand-in and opens the main menu, with the relay's center in the settings.</summary>
     private void ToMainMenu(string user)
     {
-        Harness.Boot();
-        // The settings are read in the first frame; Login.lua's own sign-in then finds no server.
-        HeadlessHost.Tick();
-        Data.GameServer = "http://127.0.0.1:9";
-        Assert.True(Harness.TickUntil(() => GameObject.Find("LoginView") != null, 600));
+        MainMenu(game, user);
         Data.Battle_Ip = "127.0.0.1";
         Data.Battle_Port = relay.CenterPort;
-        MainCSharp.instance.rpc = new RPCApplication("127.0.0.1", game.Port, user, user, "", "guest", "");
-        MainCSharp.instance.rpc.mainAsync();
-        Assert.True(Harness.TickUntil(() => UserModel.instance.id == user, 600, 5));
-        StateManager.Instance.ChangeState("State_main");
-        Assert.True(Harness.TickUntil(() => GameObject.Find("MainView/Start") != null, 300));
     }
 
     /// <summary>Enters the battle of map (5 crown, 6 battle royale) as Lua's ChangeScene does, until the local hero is in it.</summary>

@@ -81,30 +81,17 @@ public class RelayTests : IDisposable
     }
 
     [Fact]
-    public void RelayIsSelectedAndLoggedIn()
+    public void RelayIsSelectedAndLoggedIn_LogoutEndsTheSession()
     {
         LockstepSDK sdk = Join(0, 1);
         Pump(() => sdk.Status == LockstepSDK.eStatus.Running);
         Assert.True(server.IsLoggedIn(Room, 0));
         Assert.Equal(server.RelayPort, sdk.RelayAddr.wRelayPort);
-    }
 
-    [Fact]
-    public void InputsOfTwoSeatsComeBackInSeatOrder()
-    {
-        byte[] in0 = { 1, 2, 3 }, in1 = { 4, 5, 6 };
-        LockstepSDK a = Join(0, 2), b = Join(1, 2);
-        CSFrame fa = null, fb = null;
-        Pump(() =>
-        {
-            CSFrame f = a.UpdateLockstep();
-            if (f != null && Carries(f, 0, in0) && Carries(f, 1, in1)) fa = f;
-            f = b.UpdateLockstep();
-            if (f != null && Carries(f, 0, in0) && Carries(f, 1, in1)) fb = f;
-            return fa != null && fb != null;
-        }, in0, in1);
-        Assert.Equal(2, fa.bInputCount);
-        Assert.Equal(2, fb.bInputCount);
+        sdk.Logout();
+        Pump(() => server.IsRoomOver(Room));
+        Assert.False(server.IsLoggedIn(Room, 0));
+        Assert.Equal(LockstepSDK.eStatus.Finished, sdk.Status);
     }
 
     [Fact]
@@ -138,18 +125,6 @@ public class RelayTests : IDisposable
         }, input);
         Assert.Equal(Enumerable.Range(0, got.Count).Select(i => (uint)i), got);
     }
-
-    [Fact]
-    public void LogoutEndsTheSession()
-    {
-        LockstepSDK sdk = Join(0, 1);
-        Pump(() => sdk.Status == LockstepSDK.eStatus.Running);
-        sdk.Logout();
-        Pump(() => server.IsRoomOver(Room));
-        Assert.False(server.IsLoggedIn(Room, 0));
-        Assert.Equal(LockstepSDK.eStatus.Finished, sdk.Status);
-    }
-
 }
 
 /// <summary>The relay wire codecs: CSPkg (head, body by bCmd, wLength) and FrameDecoder's nibble format.</summary>

@@ -17,10 +17,13 @@ namespace BehaviorDesigner.Runtime.Tasks
         }
     }
 
-    // Runs its children in order within the tick: fails on the first failure, succeeds when all succeed.
-    internal sealed class Sequence : ParentTask
+    // Runs its children in order within the tick, going on while a child ends with GoOn: gives any other status at once
+    // (a Running child is run again at the next tick), or GoOn when all children have ended with it.
+    internal abstract class InOrder : ParentTask
     {
         int m_Index;
+
+        internal abstract TaskStatus GoOn { get; }
 
         public override void OnStart() { m_Index = 0; }
 
@@ -29,28 +32,22 @@ namespace BehaviorDesigner.Runtime.Tasks
             for (; m_Index < m_Children.Count; m_Index++)
             {
                 TaskStatus s = m_Children[m_Index].Run();
-                if (s != TaskStatus.Success) return s;
+                if (s != GoOn) return s;
             }
-            return TaskStatus.Success;
+            return GoOn;
         }
     }
 
-    // Runs its children in order within the tick: succeeds on the first success, fails when all fail.
-    internal sealed class Selector : ParentTask
+    // Fails on the first failure, succeeds when all succeed.
+    internal sealed class Sequence : InOrder
     {
-        int m_Index;
+        internal override TaskStatus GoOn { get { return TaskStatus.Success; } }
+    }
 
-        public override void OnStart() { m_Index = 0; }
-
-        public override TaskStatus OnUpdate()
-        {
-            for (; m_Index < m_Children.Count; m_Index++)
-            {
-                TaskStatus s = m_Children[m_Index].Run();
-                if (s != TaskStatus.Failure) return s;
-            }
-            return TaskStatus.Failure;
-        }
+    // Succeeds on the first success, fails when all fail.
+    internal sealed class Selector : InOrder
+    {
+        internal override TaskStatus GoOn { get { return TaskStatus.Failure; } }
     }
 
     // Runs every child each tick: fails as soon as one fails (the others are ended), succeeds when all have succeeded.

@@ -56,15 +56,12 @@ namespace DG.Tweening
         // Turns the transform's rotation to endValue over duration seconds (spherical interpolation).
         public static Tweener DORotateQuaternion(this Transform target, Quaternion endValue, float duration)
         {
-            TweenerCore<Quaternion> t = new TweenerCore<Quaternion>(() => target.rotation, x => target.rotation = x, endValue, duration, Slerp);
-            t.m_Target = target;
-            t.m_HasTarget = true;
-            return t;
+            return new TweenerCore<Quaternion>(() => target.rotation, x => target.rotation = x, endValue, duration, Slerp) { m_Target = target };
         }
 
         static Quaternion Slerp(Quaternion a, Quaternion b, float f)
         {
-            float dot = a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
+            float dot = Quaternion.Dot(a, b);
             if (dot < 0f)
             {
                 b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
@@ -77,9 +74,7 @@ namespace DG.Tweening
                 wa = (float)(Math.Sin((1f - f) * th) / s);
                 wb = (float)(Math.Sin(f * th) / s);
             }
-            Quaternion q = new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
-            float n = (float)Math.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
-            return new Quaternion(q.x / n, q.y / n, q.z / n, q.w / n);
+            return Quaternion.Normalize(new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb));
         }
     }
 }

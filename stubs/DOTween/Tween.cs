@@ -18,7 +18,6 @@ namespace DG.Tweening
         internal int m_CreatedFrame;
         internal bool m_Started, m_Killed;
         internal UnityEngine.Object m_Target;  // a tween on an engine object dies with it
-        internal bool m_HasTarget;
 
         internal abstract void Startup();      // reads the start value
         internal abstract void Apply(float f); // sets the value at the eased fraction f
@@ -26,7 +25,7 @@ namespace DG.Tweening
         // One frame's step.
         internal void Advance(float dt)
         {
-            if (m_HasTarget && m_Target == null)
+            if (!ReferenceEquals(m_Target, null) && m_Target.m_Destroyed)
             {
                 m_Killed = true;
                 return;

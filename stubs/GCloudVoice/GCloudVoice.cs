@@ -73,13 +73,7 @@ namespace gcloud_voice
             int member = m_NextMemberId++;
             m_Rooms[roomName] = member;
             Debug.Log("GCloudVoice: joining room " + roomName + " as member " + member);
-            m_Completions.Add(() =>
-            {
-                if (OnJoinRoomComplete != null)
-                {
-                    OnJoinRoomComplete(GCloudVoiceCompleteCode.GV_ON_JOINROOM_SUCC, roomName, member);
-                }
-            });
+            m_Completions.Add(() => OnJoinRoomComplete?.Invoke(GCloudVoiceCompleteCode.GV_ON_JOINROOM_SUCC, roomName, member));
         }
 
         public void QuitRoom(string roomName, int msTimeout)
@@ -89,13 +83,7 @@ namespace gcloud_voice
             m_Rooms.Remove(roomName);
             m_MicOpen = m_SpeakerOpen = false;
             Debug.Log("GCloudVoice: leaving room " + roomName);
-            m_Completions.Add(() =>
-            {
-                if (OnQuitRoomComplete != null)
-                {
-                    OnQuitRoomComplete(GCloudVoiceCompleteCode.GV_ON_QUITROOM_SUCC, roomName, member);
-                }
-            });
+            m_Completions.Add(() => OnQuitRoomComplete?.Invoke(GCloudVoiceCompleteCode.GV_ON_QUITROOM_SUCC, roomName, member));
         }
 
         // Delivers the completions of the joins and quits made since the last Poll.

@@ -23,7 +23,6 @@ namespace IceInternal
         private Queue<Ice.Object> _wQueue;
         private Dictionary<int, Ice.Object> _rObjs;
         private Dictionary<int, List<Patcher>> _rWait;
-        private List<Ice.Object> _rOrder;
 
         internal BasicStream(Ice.Communicator communicator, Ice.Connection connection, byte[] data = null)
         {
@@ -276,7 +275,6 @@ namespace IceInternal
             _limits.Push(_pos + n);
             _rObjs = null;
             _rWait = null;
-            _rOrder = null;
         }
 
         internal void endReadEncaps()
@@ -409,7 +407,7 @@ namespace IceInternal
                 throw new Ice.MarshalException("class instances expected");
             }
             _rObjs = _rObjs ?? new Dictionary<int, Ice.Object>();
-            _rOrder = _rOrder ?? new List<Ice.Object>();
+            List<Ice.Object> order = new List<Ice.Object>();
             for (int n = readSize(); n > 0; n = readSize())
             {
                 for (int i = 0; i < n; i++)
@@ -418,7 +416,7 @@ namespace IceInternal
                     Ice.Object v = (Ice.Object)Activator.CreateInstance(findType(typeof(Ice.Object)));
                     _rObjs[id] = v;
                     v.read__(this);
-                    _rOrder.Add(v);
+                    order.Add(v);
                     List<Patcher> l;
                     if (_rWait != null && _rWait.Remove(id, out l))
                     {
@@ -430,11 +428,10 @@ namespace IceInternal
             {
                 throw new Ice.MarshalException("class instance references left unresolved");
             }
-            foreach (Ice.Object v in _rOrder)
+            foreach (Ice.Object v in order)
             {
                 v.ice_postUnmarshal();
             }
-            _rOrder.Clear();
         }
 
         internal void writeUserException(Ice.UserException ex)

@@ -112,25 +112,19 @@ namespace Ice
         }
     }
 
+    // The members the runtime calls (generated classes declare the rest themselves).
     public interface Object : ICloneable
     {
-        bool ice_isA(string s);
         bool ice_isA(string s, Current current);
-        void ice_ping();
         void ice_ping(Current current);
-        string[] ice_ids();
         string[] ice_ids(Current current);
         string ice_id();
         string ice_id(Current current);
         DispatchStatus ice_dispatch(Request request, DispatchInterceptorAsyncCallback cb);
-        DispatchStatus ice_dispatch(Request request);
-        DispatchStatus dispatch__(IceInternal.Incoming inc, Current current);
         void ice_preMarshal();
         void ice_postUnmarshal();
         void write__(IceInternal.BasicStream os);
         void read__(IceInternal.BasicStream @is);
-        void write__(OutputStream os);
-        void read__(InputStream @is);
     }
 
     public abstract class ObjectImpl : Object
@@ -151,10 +145,6 @@ namespace Ice
         public virtual bool ice_isA(string s, Current current)
         {
             return ice_isA(s);
-        }
-
-        public virtual void ice_ping()
-        {
         }
 
         public virtual void ice_ping(Current current)
@@ -186,11 +176,6 @@ namespace Ice
             IceInternal.Incoming inc = (IceInternal.Incoming)request;
             inc.startOver();
             return dispatch__(inc, inc.getCurrent());
-        }
-
-        public virtual DispatchStatus ice_dispatch(Request request)
-        {
-            return ice_dispatch(request, null);
         }
 
         public virtual DispatchStatus dispatch__(IceInternal.Incoming inc, Current current)
@@ -225,16 +210,6 @@ namespace Ice
             @is.startReadObject();
             readImpl__(@is);
             @is.endReadObject(false);
-        }
-
-        public virtual void write__(OutputStream os)
-        {
-            throw new MarshalException("streaming interface not supported");
-        }
-
-        public virtual void read__(InputStream @is)
-        {
-            throw new MarshalException("streaming interface not supported");
         }
 
         protected virtual void writeImpl__(IceInternal.BasicStream os)

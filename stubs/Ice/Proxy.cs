@@ -296,10 +296,8 @@ namespace IceInternal
 
         public void throwUserException()
         {
-            _is.pos = _paramsPos;
-            _is.startReadEncaps();
-            Ice.UserException ex = _is.readUserException();
-            _is.endReadEncaps();
+            Ice.UserException ex = startReadParams().readUserException();
+            endReadParams();
             throw ex;
         }
 

@@ -353,12 +353,19 @@ namespace Ice
             _tcp.Close();
         }
 
+        // The message head: size and request id are patched in by send.
+        private static IceInternal.BasicStream startMessage(Communicator comm, Connection con, byte kind)
+        {
+            IceInternal.BasicStream os = new IceInternal.BasicStream(comm, con);
+            os.writeInt(0);
+            os.writeByte(kind);
+            os.writeInt(0);
+            return os;
+        }
+
         internal static IceInternal.BasicStream startRequest(ObjectPrxHelperBase proxy, string operation, OperationMode mode)
         {
-            IceInternal.BasicStream os = new IceInternal.BasicStream(proxy.communicator_, null);
-            os.writeInt(0);
-            os.writeByte(0);
-            os.writeInt(0);
+            IceInternal.BasicStream os = startMessage(proxy.communicator_, null, 0);
             os.writeString(proxy.identity_.name);
             os.writeString(proxy.identity_.category);
             os.writeString(proxy.facet_);
@@ -369,10 +376,7 @@ namespace Ice
 
         internal static IceInternal.BasicStream startReply(Connection con, byte status)
         {
-            IceInternal.BasicStream os = new IceInternal.BasicStream(con._comm, con);
-            os.writeInt(0);
-            os.writeByte(1);
-            os.writeInt(0);
+            IceInternal.BasicStream os = startMessage(con._comm, con, 1);
             os.writeByte(status);
             return os;
         }

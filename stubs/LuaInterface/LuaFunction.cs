@@ -5,7 +5,7 @@ using Lua = KeraLua.Lua;
 
 namespace LuaInterface
 {
-    public class LuaFunction : IDisposable
+    public class LuaFunction
     {
         // References dropped by the finalizer thread, released on the main thread by LuaScriptMgr.
         internal static readonly ConcurrentQueue<(IntPtr, int)> Dropped = new ConcurrentQueue<(IntPtr, int)>();
@@ -82,26 +82,12 @@ namespace LuaInterface
         // The results left by PCall, as C# values.
         public object[] PopValues(int oldTop)
         {
-            Lua lua = Lua.FromIntPtr(main);
-            int top = lua.GetTop();
-            object[] values = new object[Math.Max(0, top - oldTop - 1)];
-            for (int i = 0; i < values.Length; i++)
-                values[i] = LuaScriptMgr.GetLuaObject(main, oldTop + 2 + i);
-            lua.SetTop(oldTop + 1);
-            return values;
+            return LuaScriptMgr.PopResults(main, oldTop);
         }
 
         public void EndPCall(int oldTop)
         {
             Lua.FromIntPtr(main).SetTop(oldTop);
-        }
-
-        public void Dispose()
-        {
-            if (Alive)
-                Lua.FromIntPtr(main).Unref(KeraLua.LuaRegistry.Index, reference);
-            reference = 0;
-            GC.SuppressFinalize(this);
         }
 
         ~LuaFunction()

@@ -180,8 +180,6 @@ return R
     static void PushFunctionTable(Lua lua, IEnumerable<(string, LuaCSFunction)> entries)
     {
         lua.NewTable();
-        if (entries == null)
-            return;
         foreach ((string name, LuaCSFunction f) in entries)
         {
             if (f == null)

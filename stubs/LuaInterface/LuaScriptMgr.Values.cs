@@ -227,15 +227,14 @@ public partial class LuaScriptMgr
         }
     }
 
+    static MethodInfo delegateFactory;
+
     static Delegate CreateDelegate(Type t, LuaFunction f)
     {
-        foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
-        {
-            MethodInfo m = assembly.GetType("DelegateFactory", false)?.GetMethod("CreateDelegate", BindingFlags.Public | BindingFlags.Static);
-            if (m != null)
-                return (Delegate)m.Invoke(null, new object[] { t, f });
-        }
-        throw new LuaException("no DelegateFactory to make a " + t.Name + " from a Lua function");
+        delegateFactory ??= ProjectMethod("DelegateFactory", "CreateDelegate", typeof(Type), typeof(LuaFunction));
+        if (delegateFactory == null)
+            throw new LuaException("no DelegateFactory to make a " + t.Name + " from a Lua function");
+        return (Delegate)delegateFactory.Invoke(null, new object[] { t, f });
     }
 
     static Array TableToArray(Lua lua, int index, Type element)
@@ -252,7 +251,7 @@ public partial class LuaScriptMgr
         return array;
     }
 
-    static object Self(IntPtr L, int index, string typeName)
+    public static object GetNetObjectSelf(IntPtr L, int index, string typeName)
     {
         object o = ToObject(Lua.FromIntPtr(L), index);
         if (o == null)
@@ -260,14 +259,9 @@ public partial class LuaScriptMgr
         return o;
     }
 
-    public static object GetNetObjectSelf(IntPtr L, int index, string typeName)
-    {
-        return Self(L, index, typeName);
-    }
-
     public static object GetUnityObjectSelf(IntPtr L, int index, string typeName)
     {
-        object o = Self(L, index, typeName);
+        object o = GetNetObjectSelf(L, index, typeName);
         if (o is UnityEngine.Object u && u == null)
             throw new LuaException(typeName + " has been destroyed");
         return o;
@@ -391,35 +385,29 @@ public partial class LuaScriptMgr
 
     public static Vector3 GetVector3(IntPtr L, int index)
     {
-        Lua lua = Lua.FromIntPtr(L);
-        index = lua.AbsIndex(index);
-        if (lua.Type(index) == LuaType.Table)
-            return new Vector3(TableNumber(lua, index, "x", 0), TableNumber(lua, index, "y", 0), TableNumber(lua, index, "z", 0));
-        if (ToObject(lua, index) is Vector3 v)
-            return v;
-        throw new LuaException("expected a Vector3 at argument " + index + ", got " + lua.TypeName(index));
+        return GetStruct(L, index, (lua, i) => new Vector3(TableNumber(lua, i, "x", 0), TableNumber(lua, i, "y", 0), TableNumber(lua, i, "z", 0)));
     }
 
     public static Vector2 GetVector2(IntPtr L, int index)
     {
-        Lua lua = Lua.FromIntPtr(L);
-        index = lua.AbsIndex(index);
-        if (lua.Type(index) == LuaType.Table)
-            return new Vector2(TableNumber(lua, index, "x", 0), TableNumber(lua, index, "y", 0));
-        if (ToObject(lua, index) is Vector2 v)
-            return v;
-        throw new LuaException("expected a Vector2 at argument " + index + ", got " + lua.TypeName(index));
+        return GetStruct(L, index, (lua, i) => new Vector2(TableNumber(lua, i, "x", 0), TableNumber(lua, i, "y", 0)));
     }
 
     public static Color GetColor(IntPtr L, int index)
     {
+        return GetStruct(L, index, (lua, i) => new Color(TableNumber(lua, i, "r", 0), TableNumber(lua, i, "g", 0), TableNumber(lua, i, "b", 0), TableNumber(lua, i, "a", 1)));
+    }
+
+    // A T from a Lua table (fromTable reads its fields) or from a userdata holding a T.
+    static T GetStruct<T>(IntPtr L, int index, Func<Lua, int, T> fromTable)
+    {
         Lua lua = Lua.FromIntPtr(L);
         index = lua.AbsIndex(index);
         if (lua.Type(index) == LuaType.Table)
-            return new Color(TableNumber(lua, index, "r", 0), TableNumber(lua, index, "g", 0), TableNumber(lua, index, "b", 0), TableNumber(lua, index, "a", 1));
-        if (ToObject(lua, index) is Color c)
-            return c;
-        throw new LuaException("expected a Color at argument " + index + ", got " + lua.TypeName(index));
+            return fromTable(lua, index);
+        if (ToObject(lua, index) is T v)
+            return v;
+        throw new LuaException("expected a " + typeof(T).Name + " at argument " + index + ", got " + lua.TypeName(index));
     }
 
     public static void CheckArgsCount(IntPtr L, int count)

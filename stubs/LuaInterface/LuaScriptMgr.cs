@@ -42,25 +42,33 @@ public partial class LuaScriptMgr
         get { return Path.GetFullPath(Path.Combine(UnityEngine.Application.dataPath, "Lua")); }
     }
 
-    bool CallProjectStatic(string typeName, string method)
+    // A public static method of a project class, or null.
+    static MethodInfo ProjectMethod(string typeName, string method, params Type[] parameters)
     {
         foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
         {
-            MethodInfo m = assembly.GetType(typeName, false)?.GetMethod(method, BindingFlags.Public | BindingFlags.Static, null, new[] { typeof(IntPtr) }, null);
-            if (m == null)
-                continue;
-            try
-            {
-                m.Invoke(null, new object[] { lua.Handle });
-                return true;
-            }
-            catch (TargetInvocationException e)
-            {
-                UnityEngine.Debug.LogError(typeName + "." + method + " failed: " + e.InnerException);
-                return false;
-            }
+            MethodInfo m = assembly.GetType(typeName, false)?.GetMethod(method, BindingFlags.Public | BindingFlags.Static, null, parameters, null);
+            if (m != null)
+                return m;
         }
-        return false;
+        return null;
+    }
+
+    bool CallProjectStatic(string typeName, string method)
+    {
+        MethodInfo m = ProjectMethod(typeName, method, typeof(IntPtr));
+        if (m == null)
+            return false;
+        try
+        {
+            m.Invoke(null, new object[] { lua.Handle });
+            return true;
+        }
+        catch (TargetInvocationException e)
+        {
+            UnityEngine.Debug.LogError(typeName + "." + method + " failed: " + e.InnerException);
+            return false;
+        }
     }
 
     // Runs Assets/Lua/Main.lua, then its global Main() if it defines one.
@@ -84,7 +92,6 @@ public partial class LuaScriptMgr
     // Calls the global Lua Update(deltaTime) if defined.
     public void Update()
     {
-        ReleaseDropped();
         CallPath("Update", true, new object[] { UnityEngine.Time.deltaTime });
     }
 
@@ -170,10 +177,19 @@ public partial class LuaScriptMgr
 
     object[] Results(int top)
     {
-        object[] values = new object[lua.GetTop() - top - 1];
-        for (int i = 0; i < values.Length; i++)
-            values[i] = GetLuaObject(lua.Handle, top + 2 + i);
+        object[] values = PopResults(lua.Handle, top);
         lua.SetTop(top);
+        return values;
+    }
+
+    // The results of a call made under the error handler at top + 1, as C# values; the handler stays.
+    internal static object[] PopResults(IntPtr L, int top)
+    {
+        Lua lua = Lua.FromIntPtr(L);
+        object[] values = new object[Math.Max(0, lua.GetTop() - top - 1)];
+        for (int i = 0; i < values.Length; i++)
+            values[i] = GetLuaObject(L, top + 2 + i);
+        lua.SetTop(top + 1);
         return values;
     }
 

@@ -1,7 +1,6 @@
-// Stand-in for NGUI: UICamera (the event source; here HeadlessHost.Click / Press deliver touches the NGUI way:
-// OnPress(true), OnPress(false), then OnClick when released on the object that was pressed).
+// Stand-in for NGUI: UICamera (the event source; here HeadlessHost.Click / Press deliver touches through it the NGUI
+// way: OnPress(true), OnPress(false), then OnClick when released on the object that was pressed).
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
@@ -12,17 +11,8 @@ public class UICamera : MonoBehaviour
 
     static readonly List<GameObject> s_Pressed = new List<GameObject>();
 
-    // Installed when the stand-in assembly loads, so a host's clicks go through NGUI's path without any set-up call.
-#pragma warning disable CA2255
-    [ModuleInitializer]
-#pragma warning restore CA2255
-    internal static void Hook()
-    {
-        HeadlessHost.ClickDelivery = go => { Touch(go, true); Touch(go, false); };
-        HeadlessHost.PressDelivery = Touch;
-    }
-
-    static void Touch(GameObject go, bool pressed)
+    // A finger down (pressed) or up on the object.
+    internal static void Touch(GameObject go, bool pressed)
     {
         currentCamera = null;
         for (Transform t = go.transform; t != null && currentCamera == null; t = t.parent) currentCamera = t.GetComponent<Camera>();

@@ -11,12 +11,11 @@ namespace Servers
         // AppExceptionNB.id values; argus carries the detail.
         public const int ErrBadRequest = 1, ErrNotEnough = 2, ErrNotOwned = 3, ErrOwned = 4, ErrUnpaid = 5, ErrToken = 6;
         public const int HeroPrice = 100, WingPrice = 50;   // in "diamond"; ids below 25 are heroes, the rest wings (id - 25)
-        internal static readonly string[] Services = { "SessionService", "UserService", "RoomService", "BattleService", "ShopService" };
 
         internal readonly object sync = new object();
         private readonly Dictionary<string, User> _users = new Dictionary<string, User>();
         private readonly Dictionary<string, Order> _orders = new Dictionary<string, Order>();
-        private readonly Dictionary<string, Ice.Object> _servants = new Dictionary<string, Ice.Object>();
+        private readonly Dictionary<string, Ice.Object> _servants = new Dictionary<string, Ice.Object>();   // the session services, by name
         private Ice.Communicator _communicator;
         private Ice.ObjectAdapter _adapter;
         private int _nextRoom, _nextOrder;
@@ -103,23 +102,23 @@ namespace Servers
                 u.notifier = NotifierPrxHelper.uncheckedCast(current.con.createProxy(new Ice.Identity("Notifier", "")).ice_oneway());
             }
             Console.WriteLine("game: " + userId + " logged in as " + u.name);
-            foreach (string s in Services)
+            Dictionary<string, Ice.ObjectPrx> proxies = new Dictionary<string, Ice.ObjectPrx>();
+            foreach (KeyValuePair<string, Ice.Object> s in _servants)
             {
-                _adapter.add(_servants[s], new Ice.Identity(s, userId));
+                proxies[s.Key] = _adapter.add(s.Value, new Ice.Identity(s.Key, userId));
             }
             lock (sync)
             {
-                return new SessionNB(SessionServicePrxHelper.uncheckedCast(proxy("SessionService", userId)),
-                    UserServicePrxHelper.uncheckedCast(proxy("UserService", userId)),
-                    RoomServicePrxHelper.uncheckedCast(proxy("RoomService", userId)),
-                    BattleServicePrxHelper.uncheckedCast(proxy("BattleService", userId)),
-                    ShopServicePrxHelper.uncheckedCast(proxy("ShopService", userId)), null, null, u.toNB());
+                return new SessionNB(SessionServicePrxHelper.uncheckedCast(proxies["SessionService"]),
+                    UserServicePrxHelper.uncheckedCast(proxies["UserService"]), RoomServicePrxHelper.uncheckedCast(proxies["RoomService"]),
+                    BattleServicePrxHelper.uncheckedCast(proxies["BattleService"]), ShopServicePrxHelper.uncheckedCast(proxies["ShopService"]),
+                    null, null, u.toNB());
             }
         }
 
         internal void logout(Ice.Current current)
         {
-            foreach (string s in Services)
+            foreach (string s in _servants.Keys)
             {
                 _adapter.remove(new Ice.Identity(s, current.id.category));
             }
@@ -127,11 +126,6 @@ namespace Servers
             {
                 user(current).notifier = null;
             }
-        }
-
-        private Ice.ObjectPrx proxy(string service, string userId)
-        {
-            return _adapter.createProxy(new Ice.Identity(service, userId));
         }
 
         // The caller's user: every session service is registered under the category of its user id.

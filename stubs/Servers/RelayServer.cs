@@ -22,6 +22,11 @@ namespace Servers
             public bool loggedOut;
             public byte[] input = new byte[0];
             public uint inputSeqNo;
+
+            public bool Active
+            {
+                get { return loggedIn && !loggedOut; }
+            }
         }
 
         private class Room
@@ -31,7 +36,7 @@ namespace Servers
             public Seat[] seats;
             public int frameRate;
             public Stopwatch clock = Stopwatch.StartNew();
-            public List<CSFrame> frames = new List<CSFrame>();
+            public List<byte[]> frames = new List<byte[]>();   // each frame as FRAME_BUF_NTF carries it (Encode)
             public bool over;
         }
 
@@ -43,7 +48,7 @@ namespace Servers
         private volatile bool running;
         private readonly List<Thread> threads = new List<Thread>();
 
-        /// <summary>Frames go out compressed in FrameDecoder's format; false sends them as packed.</summary>
+        /// <summary>Frames are encoded compressed in FrameDecoder's format when made; false makes them as packed.</summary>
         public bool Compress = true;
         /// <summary>Time after which a room ends: its seats get KICKOUT_NTF with result 0.</summary>
         public TimeSpan WinTime = TimeSpan.FromMinutes(30);
@@ -97,7 +102,7 @@ namespace Servers
             lock (sync)
             {
                 Room room;
-                return rooms.TryGetValue(roomID, out room) && seat < room.seats.Length && room.seats[seat].loggedIn && !room.seats[seat].loggedOut;
+                return rooms.TryGetValue(roomID, out room) && seat < room.seats.Length && room.seats[seat].Active;
             }
         }
 
@@ -257,7 +262,7 @@ namespace Servers
                     CSPkg logoutAck = Reply(req);
                     logoutAck.stBody.stCSLogoutAck = new CSLogoutAck();
                     Send(relay, logoutAck, CS_PKG_CMD.CS_CMD_LOGOUT_ACK, from);
-                    room.over = Array.TrueForAll(room.seats, s => !s.loggedIn || s.loggedOut);
+                    room.over = Array.TrueForAll(room.seats, s => !s.Active);
                     break;
             }
         }
@@ -283,7 +288,7 @@ namespace Servers
                         long due = (long)(room.clock.Elapsed.TotalSeconds * room.frameRate) + 1;
                         while (room.frames.Count < due)
                         {
-                            room.frames.Add(MakeFrame(room));
+                            room.frames.Add(Encode(MakeFrame(room)));
                         }
                         for (int s = 0; s < room.seats.Length && first < room.frames.Count; s++)
                         {
@@ -324,9 +329,9 @@ namespace Servers
         {
             for (int s = 0; s < room.seats.Length; s++)
             {
-                if (room.seats[s].loggedIn && !room.seats[s].loggedOut)
+                if (room.seats[s].Active)
                 {
-                    CSPkg kick = Packet(room, s, 0);
+                    CSPkg kick = Packet(room.project, room.id, s, 0);
                     kick.stBody.stCSKickoutNtf = new CSKickoutNtf();
                     Send(relay, kick, CS_PKG_CMD.CS_CMD_KICKOUT_NTF, room.seats[s].endPoint);
                 }
@@ -337,8 +342,7 @@ namespace Servers
         /// each head carries the seat's latest input seq, which the client takes as the input's ack.</summary>
         private void SendFrames(Room room, int seatIdx, long first, long last, bool regular)
         {
-            Seat seat = room.seats[seatIdx];
-            if (!seat.loggedIn || seat.loggedOut)
+            if (!room.seats[seatIdx].Active)
             {
                 return;
             }
@@ -350,7 +354,7 @@ namespace Servers
                 {
                     continue;
                 }
-                byte[] bytes = Encode(room.frames[(int)no]);
+                byte[] bytes = room.frames[(int)no];
                 if (used + bytes.Length > buf.Length)
                 {
                     SendFrameBuf(room, seatIdx, buf, used);
@@ -367,10 +371,10 @@ namespace Servers
 
         private void SendFrameBuf(Room room, int seatIdx, byte[] buf, int used)
         {
-            CSPkg pkg = Packet(room, seatIdx, room.seats[seatIdx].inputSeqNo);
+            CSPkg pkg = Packet(room.project, room.id, seatIdx, room.seats[seatIdx].inputSeqNo);
             pkg.stBody.stCSFrameBufNtf = new CSFrameBufNtf();
             pkg.stBody.stCSFrameBufNtf.wCSFrameBufCount = (ushort)used;
-            pkg.stBody.stCSFrameBufNtf.szCSFrameBuf = (byte[])buf.Clone();
+            pkg.stBody.stCSFrameBufNtf.szCSFrameBuf = buf;   // packed by Send before buf is reused
             Send(relay, pkg, CS_PKG_CMD.CS_CMD_FRAME_BUF_NTF, room.seats[seatIdx].endPoint);
         }
 
@@ -442,11 +446,11 @@ namespace Servers
             return bytes;
         }
 
-        private static CSPkg Packet(Room room, int seatIdx, uint seqNo)
+        private static CSPkg Packet(short project, uint roomID, int seatIdx, uint seqNo)
         {
             CSPkg pkg = new CSPkg();
-            pkg.stHead.stRoomID.nProject = room.project;
-            pkg.stHead.stRoomID.dwID = room.id;
+            pkg.stHead.stRoomID.nProject = project;
+            pkg.stHead.stRoomID.dwID = roomID;
             pkg.stHead.bSeatIdx = (byte)seatIdx;
             pkg.stHead.dwSeqNo = seqNo;
             return pkg;
@@ -455,12 +459,7 @@ namespace Servers
         /// <summary>A reply echoes the request's room, seat and seq (the client matches acks by seq).</summary>
         private static CSPkg Reply(CSPkg req)
         {
-            CSPkg pkg = new CSPkg();
-            pkg.stHead.stRoomID.nProject = req.stHead.stRoomID.nProject;
-            pkg.stHead.stRoomID.dwID = req.stHead.stRoomID.dwID;
-            pkg.stHead.bSeatIdx = req.stHead.bSeatIdx;
-            pkg.stHead.dwSeqNo = req.stHead.dwSeqNo;
-            return pkg;
+            return Packet(req.stHead.stRoomID.nProject, req.stHead.stRoomID.dwID, req.stHead.bSeatIdx, req.stHead.dwSeqNo);
         }
 
         private static void Send(Socket socket, CSPkg pkg, CS_PKG_CMD cmd, EndPoint to)

@@ -4,7 +4,7 @@ using UnityEngine;
 
 public static class TalkingDataGA
 {
-    // Every OnEvent call in order: event id and a copy of its parameters (tests read it).
+    // Every OnEvent call in order: event id and a copy of its parameters.
     public static readonly List<KeyValuePair<string, Dictionary<string, object>>> Events = new List<KeyValuePair<string, Dictionary<string, object>>>();
 
     static string s_AppId, s_Channel;

@@ -31,7 +31,7 @@ namespace UnityEngine
             AssetBundle bundle = new AssetBundle(path);
             try
             {
-                using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(path), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true }))
+                using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(path), PrefabFile.JsonOptions))
                 {
                     foreach (JsonProperty p in doc.RootElement.GetProperty("assets").EnumerateObject())
                     {
@@ -62,8 +62,7 @@ namespace UnityEngine
                 asset = PrefabFile.Parse(json, assetName, m_Path + ":" + assetName);
                 m_Loaded[assetName] = asset;
             }
-            if (type.IsInstanceOfType(asset)) return asset;
-            return asset is GameObject go && typeof(Component).IsAssignableFrom(type) ? go.GetComponent(type) : null;
+            return PrefabFile.AsType(asset, type);
         }
 
         // Frees the bundle (it compares equal to null from now on); with true, the assets loaded from it are

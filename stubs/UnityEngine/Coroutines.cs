@@ -40,7 +40,7 @@ namespace UnityEngine
         internal int m_ResumeFrame;
         internal float m_ResumeTime;
         internal bool m_EndOfFrame;
-        internal Func<bool> m_Ready;
+        internal Func<bool> m_Ready;      // an operation or custom instruction: resumed once it is ready
         internal Coroutine m_WaitingOn;   // a nested coroutine: resumed as soon as that one ends
     }
 
@@ -109,7 +109,6 @@ namespace UnityEngine
                     c.m_ResumeFrame = s_InEndOfFrame ? Time.frameCount + 1 : Time.frameCount;
                     break;
                 case Coroutine other:
-                    c.m_Ready = () => other.m_Done;
                     c.m_WaitingOn = other;
                     c.m_ResumeFrame = 0;
                     break;
@@ -125,7 +124,6 @@ namespace UnityEngine
                     Coroutine child = Start(c.m_Owner, nested);
                     if (child != null)
                     {
-                        c.m_Ready = () => child.m_Done;
                         c.m_WaitingOn = child;
                         c.m_ResumeFrame = 0;
                     }
@@ -150,7 +148,7 @@ namespace UnityEngine
                     if (c.m_Done || c.m_EndOfFrame != endOfFrame) continue;
                     if (c.m_Owner.m_Destroyed) { Finish(c); continue; }
                     if (Time.frameCount < c.m_ResumeFrame || Time.time < c.m_ResumeTime) continue;
-                    if (c.m_Ready != null && !c.m_Ready()) continue;
+                    if ((c.m_Ready != null && !c.m_Ready()) || (c.m_WaitingOn != null && !c.m_WaitingOn.m_Done)) continue;
                     Step(c);
                 }
             }
@@ -163,11 +161,6 @@ namespace UnityEngine
         internal static void Stop(MonoBehaviour owner, Coroutine c)
         {
             if (!ReferenceEquals(c, null) && ReferenceEquals(c.m_Owner, owner) && !c.m_Done) Finish(c);
-        }
-        internal static void Stop(MonoBehaviour owner, IEnumerator routine)
-        {
-            foreach (Coroutine c in s_Running.ToArray())
-                if (ReferenceEquals(c.m_Owner, owner) && c.m_Routine == routine) Finish(c);
         }
         internal static void StopAll(MonoBehaviour owner)
         {

@@ -28,22 +28,6 @@ namespace UnityEngine
         internal static GameObject[] Roots() { return s_Roots.ToArray(); }
         internal static void KeepOnLoad(GameObject root) { s_KeepOnLoad.Add(root); }
 
-        // Every active scene object of the type (components or GameObjects), depth first.
-        internal static IEnumerable<Object> SceneObjects(Type type)
-        {
-            foreach (GameObject root in Roots())
-                foreach (Object o in Walk(root, type)) yield return o;
-        }
-        static IEnumerable<Object> Walk(GameObject go, Type type)
-        {
-            if (go.m_Destroyed || !go.activeInHierarchy) yield break;
-            if (type.IsInstanceOfType(go)) yield return go;
-            foreach (Component c in go.m_Components.ToArray())
-                if (!c.m_Destroyed && type.IsInstanceOfType(c)) yield return c;
-            foreach (Transform t in go.m_Transform.m_Children.ToArray())
-                foreach (Object o in Walk(t.m_GameObject, type)) yield return o;
-        }
-
         // ---- lifecycle ----
         internal static void Register(Component c)
         {
@@ -257,24 +241,25 @@ namespace UnityEngine
                 if (!any) break;
                 all = s_Behaviours.ToArray();
             }
-            foreach (Behaviour b in all)
-            {
-                if (b.m_Destroyed || !b.m_On || !b.m_Started) continue;
-                MethodInfo m = HooksOf(b.GetType()).Update;
-                if (m != null) Call(b, m, null);
-            }
+            CallStarted(all, h => h.Update);
             Coroutines.Resume(false);
-            foreach (Behaviour b in all)
-            {
-                if (b.m_Destroyed || !b.m_On || !b.m_Started) continue;
-                MethodInfo m = HooksOf(b.GetType()).LateUpdate;
-                if (m != null) Call(b, m, null);
-            }
+            CallStarted(all, h => h.LateUpdate);
             Coroutines.Resume(true);
             RunDestroyQueue();
             s_Behaviours.RemoveAll(b => b.m_Destroyed);
             Camera.s_All.RemoveAll(c => c.m_Destroyed);
             if (s_PendingScene != null) LoadPendingScene();
+        }
+
+        // Update or LateUpdate for the started behaviours that are still enabled.
+        static void CallStarted(Behaviour[] all, Func<Hooks, MethodInfo> hook)
+        {
+            foreach (Behaviour b in all)
+            {
+                if (b.m_Destroyed || !b.m_On || !b.m_Started) continue;
+                MethodInfo m = hook(HooksOf(b.GetType()));
+                if (m != null) Call(b, m, null);
+            }
         }
 
         static void LoadPendingScene()

@@ -120,22 +120,8 @@ namespace UnityEngine
         }
 
         // Calls the named method on every component of this object (as Unity's SendMessage).
-        public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value, SendMessageOptions options)
-        {
-            if (!Deliver(methodName, value) && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null); }
-        public void BroadcastMessage(string methodName, object parameter)
-        {
-            bool any = false;
-            foreach (Component c in GetComponentsInChildren(typeof(Transform), false))
-                any |= c.m_GameObject.Deliver(methodName, parameter);
-            if (!any) Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-        }
-        bool Deliver(string methodName, object value)
         {
             bool any = false;
             foreach (Component c in m_Components.ToArray())
@@ -147,7 +133,7 @@ namespace UnityEngine
                 object[] args = m.GetParameters().Length == 0 ? null : new[] { value };
                 Engine.Call(c, m, args);
             }
-            return any;
+            if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
 
         // Finds an active object by name, or by "a/b/c" path ("/a/b" = from a root object).

@@ -29,15 +29,16 @@ namespace UnityEngine
                 if (s_DataPath == null)
                 {
                     string env = Environment.GetEnvironmentVariable("GAME_DATA_PATH");
-                    s_DataPath = !string.IsNullOrEmpty(env) ? env
+                    DataPath = !string.IsNullOrEmpty(env) ? env
                         : FindAssets(Directory.GetCurrentDirectory()) ?? FindAssets(AppContext.BaseDirectory)
                         ?? Path.Combine(Directory.GetCurrentDirectory(), "Assets");
-                    s_DataPath = Path.GetFullPath(s_DataPath).TrimEnd('/', '\\');
                 }
                 return s_DataPath;
             }
-            set { s_DataPath = value == null ? null : Path.GetFullPath(value).TrimEnd('/', '\\'); }
+            set { s_DataPath = FullPath(value); }
         }
+
+        static string FullPath(string path) { return path == null ? null : Path.GetFullPath(path).TrimEnd('/', '\\'); }
 
         static string FindAssets(string dir)
         {
@@ -63,7 +64,7 @@ namespace UnityEngine
             }
             set
             {
-                s_PersistentDataPath = value == null ? null : Path.GetFullPath(value).TrimEnd('/', '\\');
+                s_PersistentDataPath = FullPath(value);
                 if (s_PersistentDataPath != null) Directory.CreateDirectory(s_PersistentDataPath);
             }
         }
@@ -84,11 +85,7 @@ namespace UnityEngine
                 }
             }
             Engine.Frame();
-            lock (Input.s_Held)
-            {
-                Input.s_Down.Clear();
-                Input.s_Up.Clear();
-            }
+            lock (Input.s_Held) Input.s_Up.Clear();
         }
 
         public static void Tick(int frames)
@@ -109,7 +106,6 @@ namespace UnityEngine
             lock (Input.s_Held)
             {
                 Input.s_Held.Clear();
-                Input.s_Down.Clear();
                 Input.s_Up.Clear();
                 Input.s_Axes.Clear();
                 s_PendingUp.Clear();
@@ -117,13 +113,10 @@ namespace UnityEngine
             }
         }
 
-        // Key state seen by the next frame's Input.GetKey/GetKeyDown/GetKeyUp.
+        // Key state seen by the next frame's Input.GetKey/GetKeyUp.
         public static void KeyDown(KeyCode key)
         {
-            lock (Input.s_Held)
-            {
-                if (Input.s_Held.Add(key)) Input.s_Down.Add(key);
-            }
+            lock (Input.s_Held) Input.s_Held.Add(key);
         }
 
         public static void KeyUp(KeyCode key)
@@ -161,41 +154,33 @@ namespace UnityEngine
             lock (Input.s_Held) return s_Joysticks.TryGetValue(name, out Vector2 v) ? v : Vector2.zero;
         }
 
-        // A UI stand-in (NGUI) may take over click delivery.
-        internal static Action<GameObject> ClickDelivery;
-
-        // Sends "OnClick" to the active object at that path, as a UI camera does on a tap (the NGUI stand-in sends
-        // OnPress(true), OnPress(false), OnClick); false when none is there.
+        // A tap on the active object at that path, as NGUI's UI camera delivers it: OnPress(true), OnPress(false),
+        // OnClick; false when none is there.
         public static bool Click(string objectPath)
         {
-            GameObject go = GameObject.Find(objectPath);
-            if (go == null)
-            {
-                Debug.LogWarning("HeadlessHost.Click: no active object at " + objectPath);
-                return false;
-            }
-            if (ClickDelivery != null) ClickDelivery(go);
-            else go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+            GameObject go = UiTarget("Click", objectPath);
+            if (go == null) return false;
+            UICamera.Touch(go, true);
+            UICamera.Touch(go, false);
             return true;
         }
 
-        // A UI stand-in (NGUI) may take over press delivery.
-        internal static Action<GameObject, bool> PressDelivery;
-
-        // Press-and-hold: sends "OnPress" with pressed (true = finger down, false = finger up) to the active object at
-        // that path, as a UI camera does; false when none is there. With the NGUI stand-in a release on an object that
-        // was pressed is also a tap ("OnClick").
+        // Press-and-hold: OnPress(pressed) (true = finger down, false = finger up) to the active object at that path,
+        // as NGUI's UI camera delivers it; a release on the object that was pressed is also a tap (OnClick). False when
+        // none is there.
         public static bool Press(string objectPath, bool pressed)
         {
-            GameObject go = GameObject.Find(objectPath);
-            if (go == null)
-            {
-                Debug.LogWarning("HeadlessHost.Press: no active object at " + objectPath);
-                return false;
-            }
-            if (PressDelivery != null) PressDelivery(go, pressed);
-            else go.SendMessage("OnPress", pressed, SendMessageOptions.DontRequireReceiver);
+            GameObject go = UiTarget("Press", objectPath);
+            if (go == null) return false;
+            UICamera.Touch(go, pressed);
             return true;
+        }
+
+        static GameObject UiTarget(string call, string objectPath)
+        {
+            GameObject go = GameObject.Find(objectPath);
+            if (go == null) Debug.LogWarning("HeadlessHost." + call + ": no active object at " + objectPath);
+            return go;
         }
 
         internal static void RaiseSceneLoaded(string scene)

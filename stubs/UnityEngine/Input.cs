@@ -9,12 +9,10 @@ namespace UnityEngine
     public static class Input
     {
         internal static readonly HashSet<KeyCode> s_Held = new HashSet<KeyCode>();
-        internal static readonly HashSet<KeyCode> s_Down = new HashSet<KeyCode>();
         internal static readonly HashSet<KeyCode> s_Up = new HashSet<KeyCode>();
         internal static readonly Dictionary<string, float> s_Axes = new Dictionary<string, float>();
 
         public static bool GetKey(KeyCode key) { lock (s_Held) return s_Held.Contains(key); }
-        public static bool GetKeyDown(KeyCode key) { lock (s_Held) return s_Down.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { lock (s_Held) return s_Up.Contains(key); }
         public static float GetAxis(string axisName)
         {

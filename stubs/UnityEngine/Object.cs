@@ -64,9 +64,14 @@ namespace UnityEngine
             if (!IsNull(go)) Engine.KeepOnLoad(go.transform.root.gameObject);
         }
 
+        // The first active component of the type in the scene, depth first from the root objects.
         public static Object FindObjectOfType(Type type)
         {
-            foreach (Object o in Engine.SceneObjects(type)) return o;
+            foreach (GameObject root in Engine.Roots())
+            {
+                Component c = root.GetComponentInChildren(type, false);
+                if (c != null) return c;
+            }
             return null;
         }
     }

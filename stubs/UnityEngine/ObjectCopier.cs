@@ -4,7 +4,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -90,9 +89,8 @@ namespace UnityEngine
                 bool engine = t.Namespace == "UnityEngine";
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsInitOnly || (!engine && f.IsDefined(typeof(NonSerializedAttribute), false))) continue;
-                    if (!engine && !f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) continue;
-                    if (Copy(f.GetValue(src), f.FieldType, map, engine, 0, out object v)) f.SetValue(dst, v);
+                    bool serialized = engine ? !f.IsInitOnly : PrefabFile.IsSerialized(f) && !f.IsDefined(typeof(NonSerializedAttribute), false);
+                    if (serialized && Copy(f.GetValue(src), f.FieldType, map, engine, 0, out object v)) f.SetValue(dst, v);
                 }
             }
         }
@@ -135,8 +133,7 @@ namespace UnityEngine
             }
             if (vt.IsDefined(typeof(SerializableAttribute), false) && !typeof(Delegate).IsAssignableFrom(vt) && !(value is IEnumerable))
             {
-                object n = vt.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
-                    ? Activator.CreateInstance(vt, true) : RuntimeHelpers.GetUninitializedObject(vt);
+                object n = PrefabFile.New(vt);
                 CopyFields(value, n, map);
                 result = n;
                 return true;

@@ -7,7 +7,7 @@ namespace UnityEngine
 
         public static void InitState(int seed) { s_Rng = new System.Random(seed); }
 
-        // The float range includes both ends, the int range excludes max (as Unity).
+        // A float in [min, max) (Unity's may also be max); an int in [min, max), as Unity.
         public static float Range(float min, float max) { return min + (float)s_Rng.NextDouble() * (max - min); }
         public static int Range(int min, int max) { return max <= min ? min : s_Rng.Next(min, max); }
     }

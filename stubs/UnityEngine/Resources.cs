@@ -26,9 +26,7 @@ namespace UnityEngine
                     s_Cache[path] = asset;
                 }
             }
-            if (systemTypeInstance.IsInstanceOfType(asset)) return asset;
-            if (asset is GameObject go && typeof(Component).IsAssignableFrom(systemTypeInstance)) return go.GetComponent(systemTypeInstance);
-            return null;
+            return PrefabFile.AsType(asset, systemTypeInstance);
         }
 
         // Loaded prefabs stay cached while the program runs; nothing else to free here.

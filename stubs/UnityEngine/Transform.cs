@@ -1,11 +1,10 @@
 // Stand-in for the Unity engine: Transform (parent-child tree, paths, local and world position/rotation/scale).
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform m_Parent;
         internal readonly List<Transform> m_Children = new List<Transform>();
@@ -127,7 +126,5 @@ namespace UnityEngine
                 if (!c.m_Destroyed && c.m_GameObject.name == name) return c;
             return null;
         }
-
-        public IEnumerator GetEnumerator() { return m_Children.ToArray().GetEnumerator(); }
     }
 }

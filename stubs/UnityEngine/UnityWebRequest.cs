@@ -34,15 +34,7 @@ namespace UnityEngine.Networking
         }
 
         // null until done; then the failure ("HTTP/1.1 404 Not Found", "Cannot connect to destination host") or null.
-        public string error
-        {
-            get
-            {
-                if (m_Fetch == null || !m_Fetch.IsDone) return null;
-                if (m_Fetch.m_Error != null) return m_Fetch.m_Error;
-                return m_Fetch.HttpFailed ? "HTTP/1.1 " + m_Fetch.m_Status + " " + m_Fetch.m_Reason : null;
-            }
-        }
+        public string error { get { return m_Fetch != null && m_Fetch.IsDone ? m_Fetch.Failure("HTTP/1.1 ") : null; } }
 
         public void Dispose() { }
     }

@@ -22,15 +22,7 @@ namespace UnityEngine
         public override bool keepWaiting { get { return !isDone; } }
 
         // null until done; then the failure ("404 Not Found", "Couldn't open file ...") or null.
-        public string error
-        {
-            get
-            {
-                if (!isDone) return null;
-                if (m_Fetch.m_Error != null) return m_Fetch.m_Error;
-                return m_Fetch.HttpFailed ? m_Fetch.m_Status + " " + m_Fetch.m_Reason : null;
-            }
-        }
+        public string error { get { return isDone ? m_Fetch.Failure("") : null; } }
         public byte[] bytes { get { return isDone && m_Fetch.m_Error == null ? m_Fetch.m_Bytes ?? new byte[0] : new byte[0]; } }
         public string text { get { return isDone && m_Fetch.m_Error == null ? WebFetch.Text(m_Fetch.m_Bytes) : ""; } }
 

@@ -71,7 +71,13 @@ namespace UnityEngine
             }
         }
 
-        internal bool HttpFailed { get { return m_Status >= 400; } }
+        // The failure once done: the network or file error, else an HTTP error status as httpPrefix + "404 Not Found";
+        // null on success.
+        internal string Failure(string httpPrefix)
+        {
+            if (m_Error != null) return m_Error;
+            return m_Status >= 400 ? httpPrefix + m_Status + " " + m_Reason : null;
+        }
 
         internal static string Text(byte[] bytes)
         {

@@ -7,7 +7,7 @@ public class iTween : MonoBehaviour
 {
     public enum EaseType { linear, easeOutExpo }
 
-    string m_Type;
+    const string TweenType = "valuefloat";   // the one type of tween here
     float m_From, m_To, m_Time = 1f, m_Elapsed;
     EaseType m_Ease = EaseType.easeOutExpo;   // iTween's default
     string m_OnUpdate, m_OnComplete;
@@ -19,7 +19,6 @@ public class iTween : MonoBehaviour
     public static void ValueTo(GameObject target, Hashtable args)
     {
         iTween tw = target.AddComponent<iTween>();
-        tw.m_Type = "valuefloat";
         tw.m_From = Convert.ToSingle(args["from"]);
         tw.m_To = Convert.ToSingle(args["to"]);
         if (args.Contains("time")) tw.m_Time = Convert.ToSingle(args["time"]);
@@ -35,9 +34,10 @@ public class iTween : MonoBehaviour
     // Stops and removes the object's tweens of that type ("value" ...).
     public static void Stop(GameObject target, string type)
     {
-        foreach (iTween tw in target.GetComponentsInChildren<iTween>(true))
+        if (!TweenType.StartsWith(type, StringComparison.OrdinalIgnoreCase)) return;
+        foreach (Component c in target.m_Components)
         {
-            if (tw.gameObject != target || tw.m_Stopped || !tw.m_Type.StartsWith(type, StringComparison.OrdinalIgnoreCase)) continue;
+            if (!(c is iTween tw) || tw.m_Stopped) continue;
             tw.m_Stopped = true;
             Destroy(tw);
         }

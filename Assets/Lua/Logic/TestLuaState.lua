@@ -21,7 +21,7 @@ function TestLuaState.OnMsg(msg)
     kept = {cfg = cfg, copy = Configs.New()}
     kept.copy.battle = cfg.battle
     cfg.battle = nil
-    Data.SDK_URL = cfg:GetENTex("3")
+    Data.SDK_URL = cfg:GetENTex("86")
 end
 
 function TestLuaState.OnExit()
