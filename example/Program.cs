@@ -10,6 +10,9 @@
 //                       object is there
 //   joystick:MoveJoystick=0.5,1@500
 //                       hold the joystick at that axis from that frame (0,0 lets go)
+//   place:Scene/Grasses@450
+//                       put a Resources prefab into the scene at that frame: the objects a map's
+//                       scene would hold (bushes, boxes, blocks, spawn points), which aren't written
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -115,6 +118,9 @@ public static class Program
                 return GameObject.Find(a.arg) != null && HeadlessHost.Press(a.arg, true);
             case "release":
                 return GameObject.Find(a.arg) != null && HeadlessHost.Press(a.arg, false);
+            case "place":
+                UnityEngine.Object.Instantiate(Resources.Load(a.arg));
+                return true;
             case "joystick":
                 string[] nv = a.arg.Split('=');
                 string[] xy = nv[1].Split(',');
