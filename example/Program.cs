@@ -59,10 +59,10 @@ public static class Program
             if (name == "start")
             {
                 Console.WriteLine("example: scene start loaded, start scene built again");
-                BuildStartScene();
+                BuildStartScene(ApplySets);
             }
         };
-        BuildStartScene();
+        BuildStartScene(ApplySets);
 
         Stopwatch clock = Stopwatch.StartNew();
         for (int frame = 0; !HeadlessHost.QuitRequested && (maxFrames < 0 || frame < maxFrames); frame++)
@@ -82,8 +82,9 @@ public static class Program
         return 0;
     }
 
-    // The start scene: Main with MainCSharp and the audio pools' parents, and the UI and HUD roots.
-    static void BuildStartScene()
+    // The start scene: Main with MainCSharp and the audio pools' parents, and the UI and HUD roots;
+    // inspector sets MainCSharp's fields before its Awake runs (tests build it through this too).
+    public static MainCSharp BuildStartScene(Action<MainCSharp> inspector)
     {
         new GameObject("UI");
         new GameObject("HUD");
@@ -96,12 +97,22 @@ public static class Program
             new GameObject(pool).transform.SetParent(audioRoot.transform);
         }
         MainCSharp boot = main.AddComponent<MainCSharp>();
+        if (inspector != null)
+        {
+            inspector(boot);
+        }
+        main.SetActive(true);
+        return boot;
+    }
+
+    // The --set values, as the inspector would hold them.
+    static void ApplySets(MainCSharp boot)
+    {
         foreach (KeyValuePair<string, string> kv in sets)
         {
             FieldInfo field = typeof(MainCSharp).GetField(kv.Key);
             field.SetValue(boot, Convert.ChangeType(kv.Value, field.FieldType, CultureInfo.InvariantCulture));
         }
-        main.SetActive(true);
     }
 
     // True once the input is delivered; a click or press waits for its object.

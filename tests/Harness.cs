@@ -9,8 +9,8 @@ using Servers;
 using UnityEngine;
 
 /// <summary>
-/// Runs the game in a test the way example/Program.cs does: the start scene's objects on a fresh
-/// engine, then frames until a condition holds.
+/// Runs the game in a test as the start does (example/Program.cs builds the start scene) on a
+/// fresh engine, then frames until a condition holds.
 /// </summary>
 static class Harness
 {
@@ -36,26 +36,10 @@ static class Harness
         typeof(BraneNia).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
-    /// <summary>The start scene's objects, as example/Program.cs builds them (again after a restart).</summary>
+    /// <summary>The start scene's objects, built by example/Program.cs (again after a restart).</summary>
     public static MainCSharp StartScene(Action<MainCSharp> inspector = null)
     {
-        new GameObject("UI");
-        new GameObject("HUD");
-        GameObject main = new GameObject("Main");
-        main.SetActive(false);
-        GameObject audioRoot = new GameObject("AudioRoot");
-        audioRoot.transform.SetParent(main.transform);
-        foreach (string pool in new[] { "uiPool", "bgPool", "Eff3Pool" })
-        {
-            new GameObject(pool).transform.SetParent(audioRoot.transform);
-        }
-        MainCSharp boot = main.AddComponent<MainCSharp>();
-        if (inspector != null)
-        {
-            inspector(boot);
-        }
-        main.SetActive(true);
-        return boot;
+        return Program.BuildStartScene(inspector);
     }
 
     /// <summary>
