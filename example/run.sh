@@ -14,4 +14,6 @@ until (exec 3<>/dev/tcp/127.0.0.1/18080) 2>/dev/null; do
     kill -0 $servers 2>/dev/null || exit 1
     sleep 0.1
 done
+# The version and notice hosts that SceneLoader_login names are the HTTP stand-in here.
+export GAME_HOSTS="cdn.example:8081=127.0.0.1:18080,cdn-ca.example:99=127.0.0.1:18080"
 dotnet example/bin/Debug/net10.0/Example.dll "$@"

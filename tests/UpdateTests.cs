@@ -25,11 +25,14 @@ public class UpdateTests : IDisposable
         mHttp = new Servers.HttpServer(Path.Combine(mTemp, "www"));
         mHttp.Start(0);
         HeadlessHost.PersistentDataPath = mPersist;
+        // The version and notice host SceneLoader_login names is this test's HTTP stand-in.
+        Environment.SetEnvironmentVariable("GAME_HOSTS", "cdn.example:8081=127.0.0.1:" + mHttp.Port);
     }
 
     public void Dispose()
     {
         mHttp.Stop();
+        Environment.SetEnvironmentVariable("GAME_HOSTS", null);
         HeadlessHost.PersistentDataPath = null;
         try { Directory.Delete(mTemp, true); } catch (IOException) { }
     }
@@ -42,7 +45,7 @@ public class UpdateTests : IDisposable
         File.WriteAllText(Path.Combine(mServed, "Resource/ui/common.unity3d"), "{\"assets\": {}}");
         List<LoadingProgress> progress = Run("update");
         Assert.True(Opened("LoginView"));
-        Assert.False(Opened("NoticeView"));   // the version and notice hosts don't answer here
+        Assert.True(Opened("NoticeView"));   // the announcement in notice.txt
 
         Assert.Equal(0f, progress[0].currentProgress);
         Assert.Contains(progress, p => p.currentProgress > 0 && p.currentProgress <= 50);   // extracted
@@ -74,6 +77,48 @@ public class UpdateTests : IDisposable
         {
             Assert.Equal(f.Value, Local(Path.GetRelativePath(Path.Combine(mServed, "Resource"), f.Key)));
         }
+    }
+
+    [Fact]
+    public void FirstRunStoresTheVersionAndShowsTheNotice_AChangedMinorVersionAsksForAnUpdateAndBlocksLogin()
+    {
+        List<NoticeViewStruct> notices = new List<NoticeViewStruct>();
+        // The first run finds no sign-in service: it stops at the login screen by itself.
+        BootToLogin(notices, "http://127.0.0.1:9");
+        Assert.Equal("1.0.0", PlayerPrefs.GetString("ver"));
+        NoticeViewStruct notice = Assert.Single(notices);
+        Assert.Equal(1, notice.type);
+        Assert.Equal(File.ReadAllText(Path.Combine(mTemp, "www/notice.txt")), notice.text);
+        Assert.Equal("", Data.error);
+
+        // The server's minor version moves on: the update notice instead, and the guest's sign-in
+        // succeeds but connectAndLogin refuses it.
+        File.WriteAllText(Path.Combine(mTemp, "www/version.txt"), "1.1.0");
+        mHttp.AddApp(Servers.Program.AppId, Servers.Program.AppKey);
+        notices.Clear();
+        BootToLogin(notices, mHttp.BaseUrl.TrimEnd('/'));
+        Assert.Equal(0, Assert.Single(notices).type);
+        Assert.True(Harness.TickUntil(() => !string.IsNullOrEmpty(BraneNia.Instance.GetAccountID()), 300));
+        HeadlessHost.Tick(10);
+        Assert.Equal("error", Data.error);
+        Assert.Null(MainCSharp.instance.rpc);
+        Assert.Equal("1.0.0", PlayerPrefs.GetString("ver"));
+    }
+
+    // Boots a new run as the start does, on a new Lua VM, with the sign-in service at gameServer,
+    // until the login window is open; the notices the check sends go to the list.
+    void BootToLogin(List<NoticeViewStruct> notices, string gameServer)
+    {
+        if (LuaScriptMgr.Instance != null)
+        {
+            LuaScriptMgr.Instance.Destroy();
+            MainCSharp.luaMgr = null;
+        }
+        Harness.Boot();
+        GameMessageManager.RegistMessage(ClientMsg.NOTICEVIEW, msg => notices.Add((NoticeViewStruct)msg.Param));
+        HeadlessHost.Tick();
+        Data.GameServer = gameServer;
+        Assert.True(Harness.TickUntil(() => Opened("LoginView")));
     }
 
     [Fact]

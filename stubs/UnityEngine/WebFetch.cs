@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: the fetch behind WWW and UnityWebRequest (file:// from disk, http(s):// through
-// HttpClient) on a worker thread.
+// HttpClient) on a worker thread. The setting GAME_HOSTS ("host:port=ip:port,...", an environment variable) maps an
+// address the code names to one on this machine, as the device's name resolution would.
 using System;
 using System.IO;
 using System.Net.Http;
@@ -53,12 +54,25 @@ namespace UnityEngine
                 m_Error = "Unsupported URL: " + url;
                 return;
             }
-            using (HttpResponseMessage r = await s_Http.GetAsync(uri))
+            using (HttpResponseMessage r = await s_Http.GetAsync(Resolve(uri)))
             {
                 m_Status = (long)r.StatusCode;
                 m_Reason = r.ReasonPhrase;
                 m_Bytes = await r.Content.ReadAsByteArrayAsync();
             }
+        }
+
+        static Uri Resolve(Uri uri)
+        {
+            foreach (string pair in (Environment.GetEnvironmentVariable("GAME_HOSTS") ?? "").Split(','))
+            {
+                string[] p = pair.Trim().Split('=');
+                if (p.Length == 2 && string.Equals(p[0], uri.Authority, StringComparison.OrdinalIgnoreCase))
+                {
+                    return new Uri(uri.Scheme + "://" + p[1] + uri.PathAndQuery);
+                }
+            }
+            return uri;
         }
 
         // Polled; a poll waits a moment for the worker, so a polling loop does not spin.

@@ -4,6 +4,9 @@ local GamePort = 14000                                 -- the game server (Ice) 
 local host = string.match(Data.GameServer, "//([^:/]+)")
 local login = StateManager.Instance:getCurrentState()
 local waiting = nil
+-- Clears the start's "connection failed"; the version check that runs after this may set it again,
+-- and then connectAndLogin refuses.
+Data.error = ""
 
 -- The lockstep center from the settings' "frame" ("ip:port").
 TooLs.StrSplit(Data.Frame)
@@ -16,7 +19,6 @@ Data.shopitems = items
 
 local sdk = BraneNia.Instance
 sdk.onLoginSuccess = function(userId, token, loginType)
-    Data.error = ""
     waiting = userId
     login:connectAndLogin(host, GamePort, "", userId, token, loginType)
 end
@@ -30,12 +32,17 @@ sdk.onLoginFail = function(code, message)
 end
 sdk:SetConfigUrl(Data.GameServer .. "/GAGameConfig.txt")
 sdk:Init(AppId, AppKey, false)
-sdk:Login("guest")
 
--- The main menu once the game server's user has arrived.
+-- The guest signs in once the login screen is up (the version check has run); the main menu once
+-- the game server's user has arrived.
+local signin = true
 local update = Update
 function Update(dt)
     if update then update(dt) end
+    if signin and GameObject.Find("LoginView") ~= nil then
+        signin = false
+        sdk:Login("guest")
+    end
     if waiting and peldevio.toywar.UserModel.instance.id == waiting then
         waiting = nil
         StateManager.Instance:ChangeState("State_main")
