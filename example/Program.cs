@@ -10,9 +10,10 @@
 //                       object is there
 //   joystick:MoveJoystick=0.5,1@500
 //                       hold the joystick at that axis from that frame (0,0 lets go)
-//   place:Scene/Grasses@450
-//                       put a Resources prefab into the scene at that frame: the objects a map's
-//                       scene would hold (bushes, boxes, blocks, spawn points), which aren't written
+//   place:Scene/Grasses@200
+//                       put a Resources prefab into the next scene that loads after that frame
+//                       (the battle's): the objects a map's scene would hold (bushes, boxes,
+//                       blocks, spawn points), which aren't written
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -130,7 +131,13 @@ public static class Program
             case "release":
                 return GameObject.Find(a.arg) != null && HeadlessHost.Press(a.arg, false);
             case "place":
-                UnityEngine.Object.Instantiate(Resources.Load(a.arg));
+                Action<string> place = null;
+                place = scene =>
+                {
+                    HeadlessHost.SceneLoaded -= place;
+                    UnityEngine.Object.Instantiate(Resources.Load(a.arg));
+                };
+                HeadlessHost.SceneLoaded += place;
                 return true;
             case "joystick":
                 string[] nv = a.arg.Split('=');

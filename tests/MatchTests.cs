@@ -43,7 +43,7 @@ public class MatchTests : IDisposable
     }
 
     /// <summary>Enters the battle of map (5 crown, 6 battle royale) as Lua's ChangeScene does, until the local hero is in it.</summary>
-    private void ToBattle(string user, int map, EGameMode mode, Action onModeCreated = null)
+    private void ToBattle(string user, int map, EGameMode mode)
     {
         ToMainMenu(user);
         Data.map = map;
@@ -51,7 +51,6 @@ public class MatchTests : IDisposable
         IGameMode before = Game;
         StateManager.Instance.ChangeState("State_gaming");
         Assert.True(Harness.TickUntil(() => Game != before, 300));
-        onModeCreated?.Invoke();
         Assert.True(Harness.TickUntil(() => Game.player != null && Game.player.state.IsOnBattle(), 600, 5));
     }
 
@@ -183,19 +182,23 @@ public class MatchTests : IDisposable
     }
 
     [Fact]
-    public void BattleRoyaleMatchRunsFromTheSpawnPointsToTheResult()
+    public void BattleRoyaleButtonPlaysAMatchFromTheSpawnPointsToTheResult()
     {
-        Vector2F[] points = { new Vector2F(20, 20), new Vector2F(80, 20), new Vector2F(20, 80), new Vector2F(80, 80) };
-        ToBattle("u6", 6, EGameMode.BR, () =>
+        ToMainMenu("u6");
+        // The map's objects go into the battle's scene when it loads, as the start's place: puts them.
+        Action<string> place = null;
+        place = scene =>
         {
-            for (int i = 0; i < points.Length; i++)
-            {
-                new GameObject("SpawnPoint_" + i).AddComponent<Transform2F>().position = points[i];
-            }
-        });
-        Assert.True(Harness.TickUntil(() => Game.heroes.Count(h => h._obj != null && h.state.IsOnBattle()) == 4, 300, 5));
+            HeadlessHost.SceneLoaded -= place;
+            UnityEngine.Object.Instantiate(Resources.Load("Scene/SpawnPointsAndBoxes"));
+        };
+        HeadlessHost.SceneLoaded += place;
+        Assert.True(HeadlessHost.Click("UI/Camera/Windows/MainView/StartBR"));
+        Assert.True(Harness.TickUntil(() => Game is GameModeBR && Game.heroes != null
+            && Game.heroes.Count(h => h._obj != null && h.state.IsOnBattle()) == 4, 900, 2));
 
-        Assert.IsType<GameModeBR>(Game);
+        Assert.Equal(6, Data.map);
+        Vector2F[] points = Enumerable.Range(0, 4).Select(i => GameObject.Find("SpawnPoint_" + i).GetComponent<Transform2F>().position).ToArray();
         Assert.All(points, p => Assert.Single(Game.heroes, h => h._obj != null && h.body.Position == p));
         Assert.True(Harness.TickUntil(() => Label("BattlePanel/num").text == "4", 60, 5));
         relay.WinTime = TimeSpan.FromSeconds(1);

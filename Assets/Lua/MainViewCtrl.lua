@@ -1,11 +1,12 @@
--- The main view's controller (only Lua binds these buttons): the main view's start button opens
--- Matching, which calls ChangeScene when it is full (Matching.cs:159); the result window's back
--- button returns to the main menu.
+-- The main view's controller (only Lua binds these buttons): the main view's start buttons (a crown
+-- match, a battle-royale match) open Matching, which calls ChangeScene when it is full
+-- (Matching.cs:159); the result window's back button returns to the main menu.
 MainViewCtrl = {}
+local map, mode = 5, EGameMode.Chaotic
 
 function MainViewCtrl.ChangeScene()
-    Data.map = 5
-    Data.mode = EGameMode.Chaotic
+    Data.map = map
+    Data.mode = mode
     local items = {}
     for id = 0, 28 do items[id + 1] = tostring(id) end
     Data.shopitems = items
@@ -21,9 +22,18 @@ local function bind(path, onClick)
     end
 end
 
+local function start(m, md)
+    return function()
+        map, mode = m, md
+        CtrlManager.OpenWindow("Matching", nil)
+    end
+end
+local startCrown, startBR = start(5, EGameMode.Chaotic), start(6, EGameMode.BR)
+
 local update = Update
 function Update(dt)
     if update then update(dt) end
-    bind("MainView/Start", function() CtrlManager.OpenWindow("Matching", nil) end)
+    bind("MainView/Start", startCrown)
+    bind("MainView/StartBR", startBR)
     bind("FightResult/btn_back", function() StateManager.Instance:ChangeState("State_main") end)
 end
