@@ -155,6 +155,9 @@ public class MatchTests : IDisposable
         Assert.True(HeadlessHost.Click("UI/Camera/Windows/FightResult/btn_back"));
         Assert.True(Harness.TickUntil(() => GameObject.Find("MainView/Start") != null, 300));
         Assert.Equal("State_main", Data.currstate);
+        // The result's analytics (MainViewCtrl.lua): the ranking's first three heroes and the player's committed reward.
+        Assert.Equal(result.playerGroup.Take(3).Select(r => (object)BaseDataMgr.instance.GetGameItemData(Data.shopitems[r.configId])).Append(me.allgold),
+            new[] { "Hero1", "Hero2", "Hero3" }.Select(h => TalkingDataGA.Events.Last(e => e.Key == "State_Rank_First3hero").Value[h]).Append(TalkingDataGA.Events.Last(e => e.Key == "State_GameOver_PlayerReward").Value["Reward_Gold"]));
     }
 
     [Fact]

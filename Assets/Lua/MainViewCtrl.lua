@@ -1,8 +1,11 @@
 -- The main view's controller (only Lua binds these buttons): the main view's start buttons (a crown
 -- match, a battle-royale match) open Matching, which calls ChangeScene when it is full
--- (Matching.cs:159); the result window's back button returns to the main menu.
+-- (Matching.cs:159); the result window's back button returns to the main menu. Once the committed
+-- rewards have reached the user, the result's analytics: the ranking's first three heroes and the
+-- player's own gold reward.
 MainViewCtrl = {}
 local map, mode = 5, EGameMode.Chaotic
+local gold = nil      -- the user's gold during the match, until its rewards are in
 
 function MainViewCtrl.ChangeScene()
     Data.map = map
@@ -36,4 +39,12 @@ function Update(dt)
     bind("MainView/Start", startCrown)
     bind("MainView/StartBR", startBR)
     bind("FightResult/btn_back", function() StateManager.Instance:ChangeState("State_main") end)
+    local user = peldevio.toywar.UserModel.instance
+    if Data.currstate == "State_gaming" then
+        gold = user:getmaterial("gold")
+    elseif gold ~= nil and user:getmaterial("gold") ~= gold then
+        State_result.Instance:RankCount()
+        State_result.Instance:SelfCount(user:getmaterial("gold") - gold)
+        gold = nil
+    end
 end
