@@ -106,6 +106,18 @@ public static class Program
         return boot;
     }
 
+    // Puts the Resources prefab into the next scene that loads (tests place a map's objects through this too).
+    public static void PlaceOnNextSceneLoad(string prefab)
+    {
+        Action<string> place = null;
+        place = scene =>
+        {
+            HeadlessHost.SceneLoaded -= place;
+            UnityEngine.Object.Instantiate(Resources.Load(prefab));
+        };
+        HeadlessHost.SceneLoaded += place;
+    }
+
     // The --set values, as the inspector would hold them.
     static void ApplySets(MainCSharp boot)
     {
@@ -131,13 +143,7 @@ public static class Program
             case "release":
                 return GameObject.Find(a.arg) != null && HeadlessHost.Press(a.arg, false);
             case "place":
-                Action<string> place = null;
-                place = scene =>
-                {
-                    HeadlessHost.SceneLoaded -= place;
-                    UnityEngine.Object.Instantiate(Resources.Load(a.arg));
-                };
-                HeadlessHost.SceneLoaded += place;
+                PlaceOnNextSceneLoad(a.arg);
                 return true;
             case "joystick":
                 string[] nv = a.arg.Split('=');

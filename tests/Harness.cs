@@ -63,6 +63,25 @@ static class Harness
         return done();
     }
 
+    /// <summary>
+    /// Boots a new run on a new Lua VM (so Main.lua's modules run again) with the settings' game
+    /// server (the sign-in service) at gameServer, until Lua has run in the login state.
+    /// </summary>
+    public static MainCSharp BootOnNewLuaVM(string gameServer, Action<MainCSharp> inspector = null)
+    {
+        Data.shopitems = null;
+        if (LuaScriptMgr.Instance != null)
+        {
+            LuaScriptMgr.Instance.Destroy();
+            MainCSharp.luaMgr = null;
+        }
+        MainCSharp main = Boot(inspector);
+        HeadlessHost.Tick();
+        Data.GameServer = gameServer;
+        if (!TickUntil(() => Data.shopitems != null && StateManager.Instance.getCurrentState() is State_login)) throw new TimeoutException("lua");
+        return main;
+    }
+
     private static int sUsers;
 
     /// <summary>

@@ -48,16 +48,7 @@ public class LoginTests : IDisposable
     /// </summary>
     private State_login Boot()
     {
-        Data.shopitems = null;
-        if (LuaScriptMgr.Instance != null)
-        {
-            LuaScriptMgr.Instance.Destroy();   // a new run gets a new VM, so Main.lua's modules run again
-            MainCSharp.luaMgr = null;
-        }
-        main = Harness.Boot();
-        HeadlessHost.Tick();
-        Data.GameServer = "http://127.0.0.1:" + http.Port;
-        Assert.True(Harness.TickUntil(() => Data.shopitems != null && StateManager.Instance.getCurrentState() is State_login));
+        main = Harness.BootOnNewLuaVM("http://127.0.0.1:" + http.Port);
         return (State_login)StateManager.Instance.getCurrentState();
     }
 

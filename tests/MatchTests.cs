@@ -189,13 +189,7 @@ public class MatchTests : IDisposable
     {
         ToMainMenu("u6");
         // The map's objects go into the battle's scene when it loads, as the start's place: puts them.
-        Action<string> place = null;
-        place = scene =>
-        {
-            HeadlessHost.SceneLoaded -= place;
-            UnityEngine.Object.Instantiate(Resources.Load("Scene/SpawnPointsAndBoxes"));
-        };
-        HeadlessHost.SceneLoaded += place;
+        Program.PlaceOnNextSceneLoad("Scene/SpawnPointsAndBoxes");
         Assert.True(HeadlessHost.Click("UI/Camera/Windows/MainView/StartBR"));
         Assert.True(Harness.TickUntil(() => Game is GameModeBR && Game.heroes != null
             && Game.heroes.Count(h => h._obj != null && h.state.IsOnBattle()) == 4, 900, 2));

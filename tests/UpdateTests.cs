@@ -109,15 +109,7 @@ public class UpdateTests : IDisposable
     // until the login window is open; the notices the check sends go to the list.
     void BootToLogin(List<NoticeViewStruct> notices, string gameServer)
     {
-        if (LuaScriptMgr.Instance != null)
-        {
-            LuaScriptMgr.Instance.Destroy();
-            MainCSharp.luaMgr = null;
-        }
-        Harness.Boot();
-        GameMessageManager.RegistMessage(ClientMsg.NOTICEVIEW, msg => notices.Add((NoticeViewStruct)msg.Param));
-        HeadlessHost.Tick();
-        Data.GameServer = gameServer;
+        Harness.BootOnNewLuaVM(gameServer, m => GameMessageManager.RegistMessage(ClientMsg.NOTICEVIEW, msg => notices.Add((NoticeViewStruct)msg.Param)));
         Assert.True(Harness.TickUntil(() => Opened("LoginView")));
     }
 
