@@ -67,7 +67,7 @@ static class Harness
     /// Boots a new run on a new Lua VM (so Main.lua's modules run again) with the settings' game
     /// server (the sign-in service) at gameServer, until Lua has run in the login state.
     /// </summary>
-    public static MainCSharp BootOnNewLuaVM(string gameServer, Action<MainCSharp> inspector = null)
+    public static MainCSharp BootOnNewLuaVM(string gameServer)
     {
         Data.shopitems = null;
         if (LuaScriptMgr.Instance != null)
@@ -75,7 +75,7 @@ static class Harness
             LuaScriptMgr.Instance.Destroy();
             MainCSharp.luaMgr = null;
         }
-        MainCSharp main = Boot(inspector);
+        MainCSharp main = Boot();
         HeadlessHost.Tick();
         Data.GameServer = gameServer;
         if (!TickUntil(() => Data.shopitems != null && StateManager.Instance.getCurrentState() is State_login)) throw new TimeoutException("lua");

@@ -82,22 +82,20 @@ public class UpdateTests : IDisposable
     [Fact]
     public void FirstRunStoresTheVersionAndShowsTheNotice_AChangedMinorVersionAsksForAnUpdateAndBlocksLogin()
     {
-        List<NoticeViewStruct> notices = new List<NoticeViewStruct>();
         // The first run finds no sign-in service: it stops at the login screen by itself.
-        BootToLogin(notices, "http://127.0.0.1:9");
+        BootToLogin("http://127.0.0.1:9");
         Assert.Equal("1.0.0", PlayerPrefs.GetString("ver"));
-        NoticeViewStruct notice = Assert.Single(notices);
-        Assert.Equal(1, notice.type);
-        Assert.Equal(File.ReadAllText(Path.Combine(mTemp, "www/notice.txt")), notice.text);
+        Assert.Equal("公告", Label("NoticeView/Title"));
+        Assert.Equal(File.ReadAllText(Path.Combine(mTemp, "www/notice.txt")), Label("NoticeView/Text"));
         Assert.Equal("", Data.error);
 
         // The server's minor version moves on: the update notice instead, and the guest's sign-in
         // succeeds but connectAndLogin refuses it.
         File.WriteAllText(Path.Combine(mTemp, "www/version.txt"), "1.1.0");
         mHttp.AddApp(Servers.Program.AppId, Servers.Program.AppKey);
-        notices.Clear();
-        BootToLogin(notices, mHttp.BaseUrl.TrimEnd('/'));
-        Assert.Equal(0, Assert.Single(notices).type);
+        BootToLogin(mHttp.BaseUrl.TrimEnd('/'));
+        Assert.Equal("错误", Label("NoticeView/Title"));
+        Assert.Equal("请下载最新版本.", Label("NoticeView/Text"));
         Assert.True(Harness.TickUntil(() => !string.IsNullOrEmpty(BraneNia.Instance.GetAccountID()), 300));
         HeadlessHost.Tick(10);
         Assert.Equal("error", Data.error);
@@ -106,19 +104,23 @@ public class UpdateTests : IDisposable
     }
 
     // Boots a new run as the start does, on a new Lua VM, with the sign-in service at gameServer,
-    // until the login window is open; the notices the check sends go to the list.
-    void BootToLogin(List<NoticeViewStruct> notices, string gameServer)
+    // until the login window is open.
+    void BootToLogin(string gameServer)
     {
-        Harness.BootOnNewLuaVM(gameServer, m => GameMessageManager.RegistMessage(ClientMsg.NOTICEVIEW, msg => notices.Add((NoticeViewStruct)msg.Param)));
+        Harness.BootOnNewLuaVM(gameServer);
         Assert.True(Harness.TickUntil(() => Opened("LoginView")));
+    }
+
+    static string Label(string path)
+    {
+        return GameObject.Find(Windows + path)?.GetComponent<UILabel>().text;
     }
 
     [Fact]
     public void FailedUpdateListIsShownOnTheLoadingScreenAndLoginWaits()
     {
-        Func<string> label = () => GameObject.Find(Windows + "StartLoading/Tip/Label")?.GetComponent<UILabel>().text;
-        List<LoadingProgress> progress = Run("no-update-here", () => label() == "404 Not Found");
-        Assert.Equal("404 Not Found", label());
+        List<LoadingProgress> progress = Run("no-update-here", () => Label("StartLoading/Tip/Label") == "404 Not Found");
+        Assert.Equal("404 Not Found", Label("StartLoading/Tip/Label"));
         Assert.False(Harness.TickUntil(() => Opened("LoginView"), 60));
         Assert.DoesNotContain(progress, p => p.currentProgress >= 100);
     }
