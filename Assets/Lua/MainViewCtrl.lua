@@ -7,12 +7,19 @@ MainViewCtrl = {}
 local map, mode = 5, EGameMode.Chaotic
 local gold = nil      -- the user's gold during the match, until its rewards are in
 
-function MainViewCtrl.ChangeScene()
-    Data.map = map
-    Data.mode = mode
+-- Shop item ids index their SysGameItemsVo keys (heroes 1-10, wings 26-28): set when the scripts
+-- load, for the main menu's shop, and again for the match.
+local function setShopitems()
     local items = {}
     for id = 0, 28 do items[id + 1] = tostring(id) end
     Data.shopitems = items
+end
+setShopitems()
+
+function MainViewCtrl.ChangeScene()
+    Data.map = map
+    Data.mode = mode
+    setShopitems()
     StateManager.Instance:ChangeState("State_gaming")
 end
 

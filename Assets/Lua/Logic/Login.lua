@@ -12,11 +12,6 @@ Data.error = ""
 TooLs.StrSplit(Data.Frame)
 login:setBattleServerIP(TooLs.IP, TooLs.Port)
 
--- Shop item ids index their SysGameItemsVo keys (heroes 1-10, wings 26-28).
-local items = {}
-for id = 0, 28 do items[id + 1] = tostring(id) end
-Data.shopitems = items
-
 local sdk = BraneNia.Instance
 sdk.onLoginSuccess = function(userId, token, loginType)
     waiting = userId
