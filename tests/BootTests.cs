@@ -118,7 +118,7 @@ public class BootTests
         StateManager firstStates = StateManager.Instance;
         LuaScriptMgr firstLua = MainCSharp.luaMgr;
         // The start scene is built again when the restart loads "start", as the example does.
-        Action<string> rebuild = scene => { if (scene == "start") Harness.StartScene(); };
+        Action<string> rebuild = scene => { if (scene == "start") Program.BuildStartScene(null); };
         HeadlessHost.SceneLoaded += rebuild;
         try
         {

@@ -22,7 +22,7 @@ static class Harness
     public static MainCSharp Boot(Action<MainCSharp> inspector = null)
     {
         NewRun();
-        return StartScene(inspector);
+        return Program.BuildStartScene(inspector);
     }
 
     /// <summary>
@@ -34,12 +34,6 @@ static class Harness
         HeadlessHost.Reset();
         GameMessageManager.ClearAllMessage();
         typeof(BraneNia).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-    }
-
-    /// <summary>The start scene's objects, built by example/Program.cs (again after a restart).</summary>
-    public static MainCSharp StartScene(Action<MainCSharp> inspector = null)
-    {
-        return Program.BuildStartScene(inspector);
     }
 
     /// <summary>
