@@ -152,8 +152,9 @@ public class AiTests : IDisposable
         // A group of its own: bushes of earlier battles stay in their groups.
         bush.AddComponent<GrassBoxComponent>().num = 11;
 
-        // It searches once its running branch ends (a move or a wait of up to a second), then walks in.
-        Assert.True(Harness.TickUntil(() => bot.isInGrass(), 150, 10));
+        // It searches once its running branch ends (a move or a wait of up to a second), then walks
+        // in and hides (its task's log says so); that branch may take it across the bush before.
+        Harness.Logged(log => Assert.True(Harness.TickUntil(() => bot.isInGrass() && log.ToString().Contains(bot.battleObj._username + " hides in grass 11"), 150, 10)));
         Assert.False(Harness.TickUntil(() => !bot.isInGrass(), 60, 0));
     }
 

@@ -213,12 +213,18 @@ static class Harness
     /// </summary>
     public static string Logged(Action act)
     {
+        return Logged(log => act());
+    }
+
+    /// <summary>The same, where act can read what is logged so far.</summary>
+    public static string Logged(Action<System.IO.StringWriter> act)
+    {
         System.IO.TextWriter console = Console.Out;
         System.IO.StringWriter log = new System.IO.StringWriter();
         Console.SetOut(log);
         try
         {
-            act();
+            act(log);
         }
         finally
         {

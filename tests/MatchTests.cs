@@ -173,8 +173,9 @@ public class MatchTests : IDisposable
         float before = (float)robot.life / (float)robot.lifeMax;
         Assert.Equal(before, slider("Health").value, 3);
 
-        // Zone damage, as the battle-royale zone deals it.
-        robot.Hurt(robot.lifeMax * (Fix32)0.4, null, (int)EHurtType.Shrink);
+        // Zone damage, as the battle-royale zone deals it; none is taken while the robot is
+        // invincible (dashing) or blocks, so it is dealt again a frame later.
+        Assert.True(Harness.TickUntil(() => robot.Hurt(robot.lifeMax * (Fix32)0.4, null, (int)EHurtType.Shrink) > Fix32.Zero, 60, 0));
         HeadlessHost.Tick();
 
         float left = (float)robot.life / (float)robot.lifeMax;
