@@ -416,7 +416,6 @@ public class AudioMgr
         }
         if (!m_effMute)
         {
-            AudioSourceControl control = uiPool.GetFreeAudioSourceControl();
             AudioClip clip = null;
             if (!m_audioClipDict.TryGetValue(soundId, out clip))
             {
@@ -426,6 +425,11 @@ public class AudioMgr
                     m_audioClipDict.Add(soundId, clip);
                 }
             }
+            if (clip == null)
+            {
+                return null;
+            }
+            AudioSourceControl control = uiPool.GetFreeAudioSourceControl();
             // m_effMute is always false inside this branch, so this unmutes a pooled control that
             // StopEff may have left muted.
             control.Mute(m_effMute);
@@ -457,7 +461,6 @@ public class AudioMgr
         }
         if (!m_effMute)
         {
-            AudioSourceControl control = Eff3Pool.GetFreeAudioSourceControl();
             AudioClip clip = null;
             if (!m_audioClipDict.TryGetValue(soundId, out clip))
             {
@@ -467,6 +470,11 @@ public class AudioMgr
                     m_audioClipDict.Add(soundId, clip);
                 }
             }
+            if (clip == null)
+            {
+                return null;
+            }
+            AudioSourceControl control = Eff3Pool.GetFreeAudioSourceControl();
             control.Mute(m_effMute);
             control.audioSourceObject.name = "EFF_" + clip.name;
             control.Play(clip, targetTrans, vol);
@@ -544,7 +552,6 @@ public class AudioMgr
         }
         if (!m_effMute)
         {
-            AudioSourceControl control = Eff3Pool.GetFreeAudioSourceControl();
             AudioClip clip = null;
             if (!m_audioClipDict.TryGetValue(soundId, out clip))
             {
@@ -554,6 +561,11 @@ public class AudioMgr
                     m_audioClipDict.Add(soundId, clip);
                 }
             }
+            if (clip == null)
+            {
+                return null;
+            }
+            AudioSourceControl control = Eff3Pool.GetFreeAudioSourceControl();
             control.Mute(m_effMute);
             control.audioSourceObject.name = "EFF_" + clip.name;
             // This sets the playback position in seconds before play starts, so a duration of 1.5
