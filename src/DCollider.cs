@@ -51,13 +51,17 @@ public abstract class DCollider
     public abstract void Transform(Vector2F translation);
 
     /// <summary>
-    /// Box goes to the box overload; every other type is cast to DCircleCollider.
+    /// Box goes to the box overload, Line to the line overload; every other type is cast to DCircleCollider.
     /// </summary>
     public bool Intersects(DCollider other, out Manifold intersection)
     {
         if (other.Type == ColliderType.Box)
         {
             return Intersects((DBoxCollider)other, out intersection);
+        }
+        if (other.Type == ColliderType.Line)
+        {
+            return Intersects((DLineCollider)other, out intersection);
         }
         return Intersects((DCircleCollider)other, out intersection);
     }
