@@ -146,9 +146,10 @@ public class DLineCollider : DCollider
                 penetration = r;
             }
             intersection = new Manifold(Body, other.Body, n2, penetration);
+            return true;
         }
         
-        // A non-trigger contact is reported only through intersection; the return value is false.
+        // No contact points were found, so there is no intersection.
         return false;
     }
 
