@@ -27,6 +27,12 @@ public class Effect {
 		else if(EffectType == Skill.EffectEnum.Dodge) {
 			caster.isDodge = false;
 		}
+		else if(EffectType == Skill.EffectEnum.Block) {
+			caster.mBlockHarm = false;
+		}
+		else if(EffectType == Skill.EffectEnum.CanNotKnockDown) {
+			caster.mBlockKnockDown = false;
+		}
 		mAtkBonusRel = Fix32.Zero;
 		mAtkBonusAbs = Fix32.Zero;
 		mSpinBonusRel = Fix32.Zero;
@@ -88,7 +94,7 @@ public class Effect {
 		{
 			Debug.Log("Casting Skill type is:" + EffectType + ",Adding ..." + (float)mConfig.param1);
 			int skillId = (int)mConfig.param1;
-			caster.RemoveSkillById(skillId.ToString());
+			target.RemoveSkillById(skillId.ToString());
 		}
 		else if(EffectType == Skill.EffectEnum.ExtraHarmAbs)
 		{
