@@ -136,5 +136,6 @@ public class FPS : MonoBehaviour
         this.mSB.AppendFormat("{0:N2}", GameModeBase.mMyFps.m_FPS);
         this.mSB.Append("/");
         this.mSB.AppendFormat("{0:N2}", GameModeBase.mMyFps.m_FPS2);
+        GUILayout.Label(this.mSB.ToString(), fpsLabelStyle);
     }
 }

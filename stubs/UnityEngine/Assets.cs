@@ -34,5 +34,11 @@ namespace UnityEngine
         public int fontSize { get; set; }
     }
 
+    // Drawing is the renderer's; nothing draws here.
+    public static class GUILayout
+    {
+        public static void Label(string text, GUIStyle style) { }
+    }
+
     public class UnassignedReferenceException : SystemException { }
 }
