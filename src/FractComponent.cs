@@ -330,6 +330,7 @@ public abstract class FractComponent : MonoBehaviour
         // Clearing validity stops further collisions from granting the reward twice while the
         // fragment flies in.
         mIsValid = false;
+        mTime = Fix32.Zero;
         isAttracting = true;
         attractObject = ob;
     }
