@@ -95,6 +95,8 @@ public class GameMessageManager:  IGlobalComServer
     /// </summary>
     static Dictionary<long, GameMessageFunc> luafuncmap = new Dictionary<long, GameMessageFunc>();
 
+    static Dictionary<GameMessageFunc, LuaInterface.LuaFunction> luawrappers = new Dictionary<GameMessageFunc, LuaInterface.LuaFunction>();
+
     #region interface
 
     public void OnAwake() { }
@@ -132,15 +134,22 @@ public class GameMessageManager:  IGlobalComServer
             if (msgList != null && msgList.ContainsKey(msgID))
             {
                 GameMessageFunc delegats = null;
-                // This removes the wrapper stored for the id; the luafunc argument is not
-                // compared.
-                if (luafuncmap.ContainsKey(msgID))
+                // This removes the latest wrapper registered for the given luafunc under this type and id.
+                if (msgList[msgID] != null)
                 {
-                    delegats = luafuncmap[msgID];
+                    foreach (var d in msgList[msgID].GetInvocationList())
+                    {
+                        LuaInterface.LuaFunction f;
+                        if (luawrappers.TryGetValue((GameMessageFunc)d, out f) && object.Equals(f, luafunc))
+                        {
+                            delegats = (GameMessageFunc)d;
+                        }
+                    }
                 }
                 if (delegats != null)
                 {
                     msgList[msgID] = (GameMessageFunc)Delegate.Remove(msgList[msgID], delegats);
+                    luawrappers.Remove(delegats);
                 }
             }
         }
@@ -157,9 +166,10 @@ public class GameMessageManager:  IGlobalComServer
             }
             var msgList = mMessageFuncList[t];
 
-            // Each call creates a new closure, so only the instance stored in luafuncmap can later
-            // be matched by Delegate.Remove.
+            // Each call creates a new closure; luawrappers keeps the Lua function it calls, so
+            // UnRegistMessage can find it for Delegate.Remove.
             GameMessageFunc newFunc = (o) => { luafunc.Call(o); };
+            luawrappers[newFunc] = luafunc;
 
             if (msgList.ContainsKey(msgID))
             {
@@ -279,6 +289,7 @@ public class GameMessageManager:  IGlobalComServer
         }
 
         luafuncmap.Clear();
+        luawrappers.Clear();
     }
 
     #endregion

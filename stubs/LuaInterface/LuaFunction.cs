@@ -90,6 +90,33 @@ namespace LuaInterface
             Lua.FromIntPtr(main).SetTop(oldTop);
         }
 
+        // Two references to the same Lua function are equal, as when Lua passes one function twice.
+        public override bool Equals(object o)
+        {
+            LuaFunction other = o as LuaFunction;
+            if (other == null || other.main != main || !Alive || !other.Alive)
+                return ReferenceEquals(this, o);
+            Lua lua = Lua.FromIntPtr(main);
+            lua.CheckStack(2);
+            PushSelf(lua);
+            other.PushSelf(lua);
+            bool same = lua.RawEqual(-1, -2);
+            lua.Pop(2);
+            return same;
+        }
+
+        public override int GetHashCode()
+        {
+            if (!Alive)
+                return base.GetHashCode();
+            Lua lua = Lua.FromIntPtr(main);
+            lua.CheckStack(1);
+            PushSelf(lua);
+            int hash = lua.ToPointer(-1).GetHashCode();
+            lua.Pop(1);
+            return hash;
+        }
+
         ~LuaFunction()
         {
             if (reference > 0)
