@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using LuaInterface;
 
 /// <summary>
@@ -67,6 +68,36 @@ public class GameMessageManagerWrap
 	{
 		LuaScriptMgr.Push(L, classType);
 		return 1;
+	}
+
+	static List<LuaFunction> wrappedFuncs = new List<LuaFunction>();
+	static List<GameMessageFunc> funcWrappers = new List<GameMessageFunc>();
+
+	// Returns the same wrapping delegate for the same Lua function, so a handler registered
+	// from Lua can later be removed by delegate equality.
+	static GameMessageFunc GetLuaWrapper(IntPtr L, LuaFunction func)
+	{
+		for (int i = 0; i < wrappedFuncs.Count; i++)
+		{
+			if (wrappedFuncs[i].Equals(func))
+			{
+				return funcWrappers[i];
+			}
+		}
+
+		GameMessageFunc wrapper = (param0) =>
+		{
+			// BeginPCall returns the stack top. EndPCall restores it, so the handler
+			// leaves nothing behind on the Lua stack.
+			int top = func.BeginPCall();
+			LuaScriptMgr.PushObject(L, param0);
+			// One argument, the message object, is passed to the Lua function.
+			func.PCall(top, 1);
+			func.EndPCall(top);
+		};
+		wrappedFuncs.Add(func);
+		funcWrappers.Add(wrapper);
+		return wrapper;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -164,19 +195,9 @@ public class GameMessageManagerWrap
 			else
 			{
 				LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 2);
-				// A new wrapping delegate is built on every call. Removing by delegate equality
-				// may therefore fail to match the wrapper created at registration, even for the
-				// same Lua function.
-				arg1 = (param0) =>
-				{
-					// BeginPCall returns the stack top. EndPCall restores it, so the handler
-					// leaves nothing behind on the Lua stack.
-					int top = func.BeginPCall();
-					LuaScriptMgr.PushObject(L, param0);
-					// One argument, the message object, is passed to the Lua function.
-					func.PCall(top, 1);
-					func.EndPCall(top);
-				};
+				// The wrapping delegate created at registration is reused, so removal by
+				// delegate equality matches it for the same Lua function.
+				arg1 = GetLuaWrapper(L, func);
 			}
 
 			GameMessageManager.UnRegistMessage(arg0, arg1);
@@ -205,13 +226,7 @@ public class GameMessageManagerWrap
 			else
 			{
 				LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 3);
-				arg2 = (param0) =>
-				{
-					int top = func.BeginPCall();
-					LuaScriptMgr.PushObject(L, param0);
-					func.PCall(top, 1);
-					func.EndPCall(top);
-				};
+				arg2 = GetLuaWrapper(L, func);
 			}
 
 			GameMessageManager.UnRegistMessage(arg0, arg1, arg2);
@@ -257,13 +272,7 @@ public class GameMessageManagerWrap
 			else
 			{
 				LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 2);
-				arg1 = (param0) =>
-				{
-					int top = func.BeginPCall();
-					LuaScriptMgr.PushObject(L, param0);
-					func.PCall(top, 1);
-					func.EndPCall(top);
-				};
+				arg1 = GetLuaWrapper(L, func);
 			}
 
 			GameMessageManager.RegistMessage(arg0, arg1);
@@ -297,13 +306,7 @@ public class GameMessageManagerWrap
 			else
 			{
 				LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 3);
-				arg2 = (param0) =>
-				{
-					int top = func.BeginPCall();
-					LuaScriptMgr.PushObject(L, param0);
-					func.PCall(top, 1);
-					func.EndPCall(top);
-				};
+				arg2 = GetLuaWrapper(L, func);
 			}
 
 			GameMessageManager.RegistMessage(arg0, arg1, arg2);
