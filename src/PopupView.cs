@@ -124,14 +124,15 @@ public class PopupView : BaseView<PopupView>
         // callback runs first, then the bool one.
         CtrlManager.CloseWindow("PopupView");
 
-        if (popupParam.Callback_void != null)
+        PopViewParam param = popupParam;
+        if (param.Callback_void != null)
         {
-            popupParam.Callback_void();
+            param.Callback_void();
         }
 
-        if (popupParam.Callback_bool != null)
+        if (param.Callback_bool != null)
         {
-            popupParam.Callback_bool(isConfirmBtn);
+            param.Callback_bool(isConfirmBtn);
         }
     }
 }
