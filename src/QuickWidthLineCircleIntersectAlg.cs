@@ -11,12 +11,15 @@ public class QuickWidthLineCircleIntersectAlg : ACSingleton<QuickWidthLineCircle
 
         var slcc = LineCircleIntersectAlgFactory.instance.Get(ELineCircleIntersectAlgType.Quick);
 
-        // Only the edges are tested; intersector stays on the offset edge line and is not moved
-        // back.
+        // The edges are tested first; intersector stays on the offset edge line and is not moved
+        // back. The middle line with the radius grown by half the width covers circles inside the strip.
         if (slcc.Intersect(start + d, end + d, width, center, radius, out intersector))
             return true;
 
         if (slcc.Intersect(start - d, end - d, width, center, radius, out intersector))
+            return true;
+
+        if (slcc.Intersect(start, end, width, center, radius + width * FixedMath.Fix32.Half, out intersector))
             return true;
 
 
