@@ -75,6 +75,9 @@ class SceneLoader_gaming : SceneLoader
 				yield break;
 			yield return true;
 		}
+		if(ww.error!= null)
+			yield break;
+		AssetBundle bundle = ww.assetBundle;
 		Application.LoadLevel (name);
 		ansycloaded = true;
 		SetGoOn ();

@@ -28,10 +28,16 @@ namespace UnityEngine
                 Debug.LogError("Unable to open archive file: " + path);
                 return null;
             }
+            return Read(path, File.ReadAllText(path));
+        }
+
+        // A bundle from a bundle file's text (path names it in errors); null when the text is not a bundle.
+        internal static AssetBundle Read(string path, string text)
+        {
             AssetBundle bundle = new AssetBundle(path);
             try
             {
-                using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(path), PrefabFile.JsonOptions))
+                using (JsonDocument doc = JsonDocument.Parse(text, PrefabFile.JsonOptions))
                 {
                     foreach (JsonProperty p in doc.RootElement.GetProperty("assets").EnumerateObject())
                     {
