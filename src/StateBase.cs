@@ -120,7 +120,8 @@ public class StateBase
                 signal.RemoveListener(onSignalChange);
             }
             observerables.Clear();
-            Loom.UnQueueOnMainThread(onSignalChange);
+            dirties.Clear();
+            Loom.UnQueueOnMainThread(_handleSignals);
         }
     }
 
