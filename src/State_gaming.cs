@@ -123,7 +123,10 @@ public class State_gaming : StateBase
         dictionary.Add("time", num / 60f);
         TalkingDataGA.OnEvent("State_GameOver", dictionary);
         this.doDestroy();
-        this.mGame.End();
+        if (this.mGame != null)
+        {
+            this.mGame.End();
+        }
         this.mGame = null;
         GameMessageManager.UnRegistMessage(ClientMsg.OnEnterGameComplete, new GameMessageFunc(this.OnSceneComplete));
         Singleton<MapManager>.instance.doUninit();

@@ -82,6 +82,16 @@ public class MatchTests : IDisposable
     }
 
     [Fact]
+    public void LeavingTheBattleBeforeItsSceneIsLoadedReachesTheNextState()
+    {
+        ToMainMenu("u5");
+        StateManager.Instance.ChangeState("State_gaming");
+        HeadlessHost.Tick();
+        StateManager.Instance.ChangeState("State_main");
+        Assert.True(Harness.TickUntil(() => StateManager.Instance.getCurrentState() is State_main, 60));
+    }
+
+    [Fact]
     public void BattleStartsWithTheRoomThatTheServerPushes()
     {
         ToBattle("u2", 5, EGameMode.Chaotic);
