@@ -96,8 +96,9 @@ public class State_main : StateBase
     public void SendGetShopData()
     {
         int index = 1;
-        MainCSharp.instance.rpc.userService.begin_chooseHero(1).whenCompleted(delegate (UserNB user)
+        MainCSharp.instance.rpc.userService.begin_chooseHero(Data.RoleIndex).whenCompleted(delegate (UserNB user)
         {
+            UserModel.instance.merge(user);
             GameMessage message = GameMessageManager.GetMessage(ClientMsg.OnBuyComplete, index, 0f);
             GameMessageManager.DispatchMsg(message);
             Debug.Log("updateCompleted");

@@ -158,6 +158,10 @@ public class LoginTests : IDisposable
         sent.Clear();
         menu.SendGetShopData();
         Assert.True(Harness.TickUntil(() => sent.Contains("OnBuyComplete:1")));
+        // The refresh leaves the chosen hero on the server: its next answer still has hero 2.
+        menu.SendSelectWindIndex(26);
+        Assert.True(Harness.TickUntil(() => user.getWingModel("26").isusing));
+        Assert.True(user.getheromodel("2").isusing);
     }
 
     [Fact]
