@@ -94,19 +94,11 @@ public class State_result : StateBase
 
     private int compaire(PlayerResult a, PlayerResult b)
     {
-        if (a.haveCrown)
+        if (a.haveCrown != b.haveCrown)
         {
-            return 1;
+            return a.haveCrown ? 1 : -1;
         }
-        if (b.haveCrown)
-        {
-            return -1;
-        }
-        if (a.credit >= b.credit)
-        {
-            return 1;
-        }
-        return -1;
+        return a.credit.CompareTo(b.credit);
     }
 
     public void RankCount()
