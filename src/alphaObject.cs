@@ -84,6 +84,11 @@ public class alphaObject : MonoBehaviour
                 mt = blendMat;
                 tg = renders[0].sharedMaterial.GetTexture("_MainTex");
             }
+            else if (renders[0] != null && renders[0].sharedMaterial != null)
+            {
+                mt = blendMat;
+                tg = renders[0].sharedMaterial.GetTexture("_MainTex");
+            }
             if (tg != null)
             { 
                 mt.SetTexture("_MainTex", tg);
