@@ -28,6 +28,7 @@ namespace libLockstep
         }
         Dictionary<RelayAddr, Pinger> dictPingOfRelays;
         ReaderWriterLockSlim dictPingOfRelaysLocker;
+        Boolean pingReportPending = false;
         Int64 pingStartTimeMS;
 
         UInt32 roomID;
@@ -64,8 +65,11 @@ namespace libLockstep
         {
             sdk.Logger.LogInfo("start connect with roomid " + roomID);
             needPingTest = doPingTest;
-            // Cleared without the lock, unlike the clear in OnRecvPacket.
+            // Cleared under the same lock as the clear in OnRecvPacket.
+            dictPingOfRelaysLocker.EnterWriteLock();
+            pingReportPending = false;
             dictPingOfRelays.Clear();
+            dictPingOfRelaysLocker.ExitWriteLock();
             CSPkg packet = new CSPkg();
             packet.construct();
             packet.stBody.stCSPingTargetReq = new CSPingTargetReq();
@@ -120,12 +124,21 @@ namespace libLockstep
                             // Start time in wall-clock milliseconds; the REPORT_PING ack subtracts
                             // it to enforce the minimum gap before GET_RELAY.
                             pingStartTimeMS = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
-                            for (Byte i = 0; i < body.bRelayAddrCount; ++i)
+                            dictPingOfRelaysLocker.EnterWriteLock();
+                            try
                             {
-                                RelayAddr addr = body.astRelayAddr[i];
-                                var pinger = new Pinger(sdk, addr);
-                                // Add throws if the ack lists the same relay address twice.
-                                dictPingOfRelays.Add(addr, pinger);
+                                pingReportPending = true;
+                                for (Byte i = 0; i < body.bRelayAddrCount; ++i)
+                                {
+                                    RelayAddr addr = body.astRelayAddr[i];
+                                    var pinger = new Pinger(sdk, addr);
+                                    // Add throws if the ack lists the same relay address twice.
+                                    dictPingOfRelays.Add(addr, pinger);
+                                }
+                            }
+                            finally
+                            {
+                                dictPingOfRelaysLocker.ExitWriteLock();
                             }
                             // Polling thread; it exits only after every pinger finishes, so a
                             // pinger that never finishes keeps it alive.
@@ -197,12 +210,18 @@ namespace libLockstep
 
         /// <summary>
         /// Checks every 100 ms whether all pingers are done, then sends one report and stops. The
-        /// dictionary is read without taking the lock.
+        /// dictionary is read under the lock.
         /// </summary>
         void tFNPingReport()
         {
             while (true)
             {
+                dictPingOfRelaysLocker.EnterUpgradeableReadLock();
+                if (!pingReportPending)
+                {
+                    dictPingOfRelaysLocker.ExitUpgradeableReadLock();
+                    break;
+                }
                 if (dictPingOfRelays.Count > 0)
                 {
                     Boolean allFinished = true;
@@ -242,10 +261,13 @@ namespace libLockstep
                         }
                         sdk.Logger.LogInfo(dictPingOfRelays.Count + " ping test finished, reporting...");
                         socket.SendPkg(reportPacket, (byte)CS_PKG_CMD.CS_CMD_REPORT_PING_REQ);
+                        pingReportPending = false;
+                        dictPingOfRelaysLocker.ExitUpgradeableReadLock();
                         break;
                     }
                 }
 
+                dictPingOfRelaysLocker.ExitUpgradeableReadLock();
                 Thread.Sleep(100);
             }
         }
