@@ -27,7 +27,7 @@ namespace libLockstep
                 {
                     //encode continuous zero
                     int e;
-                    for(e = i + 1;e < insize && e < 17;e++)
+                    for(e = i + 1;e < insize && e < i + 17;e++)
                     {
                         if(inbuf[e] != 0)
                         {
