@@ -227,6 +227,7 @@ namespace libLockstep {
 			buffer.Shutdown();
 
 			inited = false;
+			logined = false;
 		}
 
 
