@@ -194,6 +194,7 @@ namespace libLockstep
             if (lstProtocolPkgs.Count > 0)
             {
                 lstProtocolPkgsLocker.EnterReadLock();
+                int handled = lstProtocolPkgs.Count;
                 for (int i = 0; i < lstProtocolPkgs.Count; i++)
                 {
                     var item = lstProtocolPkgs[i];
@@ -214,9 +215,9 @@ namespace libLockstep
                 lstProtocolPkgsLocker.ExitReadLock();
 
                 lstProtocolPkgsLocker.EnterWriteLock();
-                // Packets added between releasing the read lock and taking the write lock are
-                // cleared unseen.
-                lstProtocolPkgs.Clear();
+                // Only the packets delivered above are removed; later ones wait for the next
+                // Update.
+                lstProtocolPkgs.RemoveRange(0, handled);
                 lstProtocolPkgsLocker.ExitWriteLock();
             }
 
@@ -250,6 +251,7 @@ namespace libLockstep
 				/* 网络发送 */
 				if (sendBuffer.Count > 0) {
 					sendBufferLocker.EnterReadLock();
+					int sent = sendBuffer.Count;
 					for (int i = 0; i < sendBuffer.Count; i++) {
 						byte[] sendingData = sendBuffer[i];
 
@@ -268,8 +270,8 @@ namespace libLockstep
 					sendBufferLocker.ExitReadLock();
 
 					sendBufferLocker.EnterWriteLock();
-					// Entries added during the send loop are cleared without being sent.
-					sendBuffer.Clear();
+					// Only the entries sent above are removed; later ones go on the next pass.
+					sendBuffer.RemoveRange(0, sent);
 					sendBufferLocker.ExitWriteLock();
 				}
 
