@@ -458,6 +458,17 @@ public class BattleRulesTests : IDisposable
     }
 
     [Fact]
+    public void CrownHolderOffScreenShowsItsArrow()
+    {
+        Vector2F at = Start(3);
+        ObjBehavior holder = Join(1, at + new Vector2F(60, 0));
+        // Out of its invincible start and without the crown, its arrow is hidden.
+        Assert.True(Frames(() => holder.mState == ObjBehavior.EState.Alive && !holder.arrow.activeSelf, 300));
+        Assert.True(Game.GrabCrown(holder.UID, true));
+        Assert.True(Frames(() => holder.arrow.activeSelf, 5));
+    }
+
+    [Fact]
     public void BattleRoyaleZoneShrinksByTheTableHurtsThoseOutsideAndEndsWithOneLeft()
     {
         Battle(server, EGameMode.BR, Seed, m => m.noSkill = true, () =>

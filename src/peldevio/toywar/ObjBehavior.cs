@@ -1045,8 +1045,8 @@ namespace peldevio.toywar
             {
                 lastVis = 3;
             }
-            // Any pending forced visibility starts from 0, which matches no code, so nothing is
-            // forced after the timer runs out unless the permanent branch applies.
+            // Any pending forced visibility starts from 0, which matches no code. Once the timer
+            // runs out, the grass code applies again unless the permanent branch does.
             int vis = targetVis == 0 ? lastVis : 0;
             // Each call takes 1/30 off the timer. For example, setVisible(2, 3) lasts 3 / (1/30) =
             // 90 steps.
@@ -1069,6 +1069,11 @@ namespace peldevio.toywar
                     if (visibleTime < new Fix32(-10))
                     {
                         vis = targetVis;
+                    }
+                    else
+                    {
+                        targetVis = 0;
+                        vis = lastVis;
                     }
 
                 }
@@ -1626,6 +1631,7 @@ namespace peldevio.toywar
                     return;
                 }
 
+                NGUITools.setActive(arrow.transform, true);
                 if (viewPos.x > 1f)
                 {
                     // For the right edge, x is fixed and y follows the angle. For example, at 45
