@@ -13,7 +13,12 @@ public class BytesPool
     public static Byte[] GetBytes(int arraynum)
     {
         Byte[] bytes;
-        return m_bytes.TryGetValue(arraynum, out bytes) ? bytes : new Byte[arraynum];
+        if (m_bytes.TryGetValue(arraynum, out bytes))
+        {
+            m_bytes.Remove(arraynum);
+            return bytes;
+        }
+        return new Byte[arraynum];
     }
     public static void Release(int arraynum,Byte[] bytes)
     {
