@@ -9,7 +9,7 @@ using static Harness;
 using EState = peldevio.toywar.ObjBehavior.EState;
 
 /// <summary>
-/// Battle rules (J18-J24) in a crown or battle-royale battle run frame by frame in local lockstep:
+/// Battle rules in a crown or battle-royale battle run frame by frame in local lockstep:
 /// input goes from the HUD and joystick through GameModeLockStep, LockStepMain and ObjInput to the
 /// heroes; expected values come from the shipped tables (Configs, the unit rows) and the code's
 /// formulas. The local player is hero 1 (sword 3 long) unless said; the other seats are heroes of

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The start (J1, J2, J7, J8, J31, J35): boot to State_login, the state machine, the message bus,
+/// The start: boot to State_login, the state machine, the message bus,
 /// the popup window, and the restart and quit keys.
 /// </summary>
 public class BootTests

@@ -7,8 +7,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Sign-in, game-server login and the main menu (issue 8), and the Ice session through
-/// RPCApplication's proxies (issue 4), against the stand-in servers on loopback.
+/// Sign-in, game-server login and the main menu, and the Ice session through
+/// RPCApplication's proxies, against the stand-in servers on loopback.
 /// </summary>
 public class LoginTests : IDisposable
 {

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Lua (J9, J7): a game state written in Lua (Assets/Lua/Logic/TestLuaState.lua) calls C# through
+/// Lua: a game state written in Lua (Assets/Lua/Logic/TestLuaState.lua) calls C# through
 /// the wraps; a wrong call is a Lua error the script catches; DelegateFactory makes a Lua function
 /// a C# delegate.
 /// </summary>

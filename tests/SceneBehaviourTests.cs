@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The MonoBehaviours a scene or prefab holds (J34), placed on objects and run by the engine
+/// The MonoBehaviours a scene or prefab holds, placed on objects and run by the engine
 /// stand-in's frames; each does its work.
 /// </summary>
 public class SceneBehaviourTests

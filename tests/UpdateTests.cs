@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The resource update at login and the asset bundles (J3, J4): AssetBundleLoad against the HTTP
+/// The resource update at login and the asset bundles: AssetBundleLoad against the HTTP
 /// stand-in on loopback over a copy of stubs/Servers/www, with a clean persistent data path.
 /// </summary>
 public class UpdateTests : IDisposable

@@ -12,7 +12,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The utilities with logic (J33): file MD5, AES, camera letterbox, console sink, the protobuf
+/// The utilities with logic: file MD5, AES, camera letterbox, console sink, the protobuf
 /// contracts and the RPC client's framing.
 /// </summary>
 public class UtilityTests

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The windows (J31): CtrlManager builds each view from its prefab file and runs its Init; the
+/// The windows: CtrlManager builds each view from its prefab file and runs its Init; the
 /// hero card flip runs through the tween stand-in.
 /// </summary>
 public class ViewTests : IDisposable
