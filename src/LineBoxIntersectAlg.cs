@@ -25,53 +25,53 @@ public class LineCircleIntersectAlg : ACSingleton<LineCircleIntersectAlg>, ILine
     {
         intersector = Vector2F.Zero;
 
-        int num = 0;
+        int count = 0;
 
         // Segment length. Start and end must differ, or the divisions below get a zero divisor.
-        Fix32 x = Fix32.Sqrt(Fix32.Square(end.x - start.x) + Fix32.Square(end.y - start.y));
+        Fix32 length = Fix32.Sqrt(Fix32.Square(end.x - start.x) + Fix32.Square(end.y - start.y));
 
-        Vector2F vector2F = new Vector2F((end.x - start.x) / x, (end.y - start.y) / x);
-        Vector2F vector2F2 = new Vector2F(center.x - start.x, center.y - start.y);
-        Fix32 num2 = vector2F2.x * vector2F.x + vector2F2.y * vector2F.y;
-        Fix32 num3 = Fix32.Square(num2);
-        Fix32 sqrMagnitude = vector2F2.SqrMagnitude;
-        Fix32 num4 = Fix32.Square(radius);
+        Vector2F dir = new Vector2F((end.x - start.x) / length, (end.y - start.y) / length);
+        Vector2F toCenter = new Vector2F(center.x - start.x, center.y - start.y);
+        Fix32 along = toCenter.x * dir.x + toCenter.y * dir.y;
+        Fix32 squareAlong = Fix32.Square(along);
+        Fix32 sqrMagnitude = toCenter.SqrMagnitude;
+        Fix32 squareR = Fix32.Square(radius);
         // This is r² minus the squared distance from the center to the line, and below zero the
         // line misses. Start (0,0), end (4,0), center (2,1) and r 2 give 4 - 5 + 4 = 3.
-        if (num4 - sqrMagnitude + num3 < Fix32.Zero)
+        if (squareR - sqrMagnitude + squareAlong < Fix32.Zero)
         {
             return false;
         }
 
-        Fix32 value = Fix32.Sqrt(num4 - sqrMagnitude + num3);
+        Fix32 halfChord = Fix32.Sqrt(squareR - sqrMagnitude + squareAlong);
         // Entry distance along the segment. With the numbers above it is 2 - √3 ≈ 0.27 and the
         // exit is ≈ 3.73, both within the length 4, so both are kept.
-        Fix32 num5 = num2 - value;
+        Fix32 dist = along - halfChord;
 
         //先检测圆框和两条边的交点
-        if (num5 > -Fix32.EPS && num5 - x < Fix32.EPS)
+        if (dist > -Fix32.EPS && dist - length < Fix32.EPS)
         {
-            mIntersectors[num] = new Vector2F(start.x + num5 * vector2F.x, start.y + num5 * vector2F.y);
-            num++;
+            mIntersectors[count] = new Vector2F(start.x + dist * dir.x, start.y + dist * dir.y);
+            count++;
         }
 
-        num5 = num2 + value;
-        if (num5 > -Fix32.EPS && num5 - x < Fix32.EPS)
+        dist = along + halfChord;
+        if (dist > -Fix32.EPS && dist - length < Fix32.EPS)
         {
-            mIntersectors[num] = new Vector2F(start.x + num5 * vector2F.x, start.y + num5 * vector2F.y);
-            num++;
+            mIntersectors[count] = new Vector2F(start.x + dist * dir.x, start.y + dist * dir.y);
+            count++;
         }
 
         //再检测圆框是否包含了线的两个端点
-        if (num < 2 && Vector2F.DistanceSquared(center, start) <= num4)
+        if (count < 2 && Vector2F.DistanceSquared(center, start) <= squareR)
         {
-            mIntersectors[num] = start;
-            num++;
+            mIntersectors[count] = start;
+            count++;
         }
-        if (num < 2 && Vector2F.DistanceSquared(center, end) <= num4)
+        if (count < 2 && Vector2F.DistanceSquared(center, end) <= squareR)
         {
-            mIntersectors[num] = end;
-            num++;
+            mIntersectors[count] = end;
+            count++;
         }
 
         intersector = new Vector2F((mIntersectors[0].x + mIntersectors[1].x) * Fix32.Half, (mIntersectors[0].y + mIntersectors[1].y) * Fix32.Half);

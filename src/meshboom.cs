@@ -51,15 +51,15 @@ public class meshboom : MonoBehaviour {
         gameObject.transform.rotation = Quaternion.identity;
         // Quad size fits the view just past the near plane: fov 60, near 0.3 gives 2*tan(30°)*0.31
         // = 0.358 high, halved to 0.179, and 0.318 half-width at aspect 1.778.
-        Single num = 0.01745329f * mCam.fieldOfView;
-        Single num2 = Mathf.Tan(num / 2f) * (mCam.nearClipPlane + meshoffset)*2;
-        Vector2 vector = new Vector2(num2 * cam.aspect, num2) *0.5f;
+        Single fov = 0.01745329f * mCam.fieldOfView;
+        Single height = Mathf.Tan(fov / 2f) * (mCam.nearClipPlane + meshoffset)*2;
+        Vector2 half = new Vector2(height * cam.aspect, height) *0.5f;
         Vector3[] vertices = new Vector3[]
 		{
-			new Vector3(-vector.x, -vector.y, 0f),
-			new Vector3(-vector.x, vector.y, 0f),
-			new Vector3(vector.x, vector.y, 0f),
-			new Vector3(vector.x, -vector.y, 0f)
+			new Vector3(-half.x, -half.y, 0f),
+			new Vector3(-half.x, half.y, 0f),
+			new Vector3(half.x, half.y, 0f),
+			new Vector3(half.x, -half.y, 0f)
 		};
         Vector2[] uv = new Vector2[]{
 					new Vector2(0f, 0f),
