@@ -195,7 +195,7 @@ public class GameMessageManager:  IGlobalComServer
                 {
                     luafuncmap[msgID] = newFunc;
                 }
-                msgList[msgID] = (GameMessageFunc)(newFunc);
+                msgList[msgID] = newFunc;
             }
         }
     }

@@ -123,11 +123,11 @@ public class StateManager:IGlobalComServer
 
         // Unknown names, and types not derived from StateBase, are ignored and leave any pending
         // state unchanged.
-        Type type = Type.GetType(eState.ToString());
+        Type type = Type.GetType(eState);
 
         if (type == null)
             return;
-		Data.currstate=eState.ToString();
+		Data.currstate=eState;
         StateBase state = Activator.CreateInstance(type) as StateBase;
         if (state == null)
             return;
