@@ -1050,7 +1050,7 @@ namespace peldevio.toywar
             int vis = targetVis == 0 ? lastVis : 0;
             // Each call takes 1/30 off the timer. For example, setVisible(2, 3) lasts 3 / (1/30) =
             // 90 steps.
-            Fix32 time = Fix32.One / new Fix32(30);
+            Fix32 time = LockStepMain.FRAME_DELTA;
             if (targetVis > 0) // visible skill mode
             {
                 if (visibleTime > Fix32.Zero)
