@@ -90,11 +90,8 @@ public class GameMessageManager:  IGlobalComServer
     static readonly Queue< GameMessage> mMessageQueue = new Queue<GameMessage>(30);
 
     /// <summary>
-    /// This holds one wrapper per message id, the one from the most recent Lua registration,
-    /// whatever the message type.
+    /// The Lua function that each wrapper from a Lua registration calls.
     /// </summary>
-    static Dictionary<long, GameMessageFunc> luafuncmap = new Dictionary<long, GameMessageFunc>();
-
     static Dictionary<GameMessageFunc, LuaInterface.LuaFunction> luawrappers = new Dictionary<GameMessageFunc, LuaInterface.LuaFunction>();
 
     #region interface
@@ -173,28 +170,10 @@ public class GameMessageManager:  IGlobalComServer
 
             if (msgList.ContainsKey(msgID))
             {
-                
-                if (!luafuncmap.ContainsKey(msgID))
-                {
-                    luafuncmap.Add(msgID, newFunc);
-                }
-                else
-                {
-                    luafuncmap[msgID] = newFunc;
-                }
-
                  msgList[msgID] = (GameMessageFunc)Delegate.Combine(msgList[msgID], newFunc);
             }
             else
             {
-                if (!luafuncmap.ContainsKey(msgID))
-                {
-                    luafuncmap.Add(msgID, newFunc);
-                }
-                else
-                {
-                    luafuncmap[msgID] = newFunc;
-                }
                 msgList[msgID] = newFunc;
             }
         }
@@ -288,7 +267,6 @@ public class GameMessageManager:  IGlobalComServer
             }
         }
 
-        luafuncmap.Clear();
         luawrappers.Clear();
     }
 
