@@ -293,6 +293,10 @@ public class BattleRulesTests : IDisposable
         float border = (float)cfg.battle.borderWidth;
         Assert.InRange((float)p.body.Position.x, border, DWorld.Instance.sceneWidth - border);
         Assert.InRange((float)p.body.Position.y, border, DWorld.Instance.sceneHeight - border);
+        // The debug key's heal stops at the maximum.
+        HeadlessHost.TapKey(KeyCode.Space);
+        HeadlessHost.Tick(2);
+        Assert.Equal(p.lifeMax, p.life);
     }
 
     [Fact]

@@ -193,6 +193,11 @@ public class MatchTests : IDisposable
         Assert.Equal(left, slider("Health").value, 3);
         Assert.True(slider("HealthBottom").value > left);
         Assert.True(Harness.TickUntil(() => slider("HealthBottom").value <= slider("Health").value + 0.001f, 120, 0));
+        // The debug key's heal is for local lockstep only: here it would leave the other clients.
+        Fix32 hurt = robot.life;
+        HeadlessHost.TapKey(KeyCode.Space);
+        HeadlessHost.Tick(2);
+        Assert.True(robot.life <= hurt);
     }
 
     [Fact]

@@ -680,10 +680,10 @@ namespace peldevio.toywar
             {
                 expefftime -= Time.deltaTime;
             }
-            if (Input.GetKey(KeyCode.Space))
+            if (MainCSharp.instance.dontUseLockstepSvr && Input.GetKey(KeyCode.Space))
             {
                 rage += (Fix32)50;
-                mLife += (Fix32)10;
+                AddLife((Fix32)10);
             }
             // Runs after the UI and arrow updates. Any animation requested during this frame is
             // applied just below, so only the last PlayAnimator request of the frame plays.
