@@ -77,6 +77,7 @@ public class State_result : StateBase
             GameMessageManager.DispatchMsg(message);
         }, delegate (Ice.Exception excb)
         {
+            Debug.Log(excb.Message);
         });
     }
 

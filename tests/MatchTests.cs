@@ -168,6 +168,9 @@ public class MatchTests : IDisposable
         // The result's analytics (MainViewCtrl.lua): the ranking's first three heroes and the player's committed reward.
         Assert.Equal(result.playerGroup.Take(3).Select(r => (object)BaseDataMgr.instance.GetGameItemData(Data.shopitems[r.configId])).Append(me.allgold),
             new[] { "Hero1", "Hero2", "Hero3" }.Select(h => TalkingDataGA.Events.Last(e => e.Key == "State_Rank_First3hero").Value[h]).Append(TalkingDataGA.Events.Last(e => e.Key == "State_GameOver_PlayerReward").Value["Reward_Gold"]));
+        // A commit that fails is reported, not dropped.
+        game.Stop();
+        Assert.Matches("(?m)^Ice::Connection", Logged(() => { State_result.Instance.S2CList(); Harness.TickUntil(() => false, 30); }));
     }
 
     [Fact]
