@@ -75,7 +75,7 @@ public class LineCircleIntersectAlg : ACSingleton<LineCircleIntersectAlg>, ILine
         }
 
         intersector = new Vector2F((mIntersectors[0].x + mIntersectors[1].x) * Fix32.Half, (mIntersectors[0].y + mIntersectors[1].y) * Fix32.Half);
-        return false;
+        return count > 0;
     }
 }
 public class LineCircleIntersectAlgFactory : ACSingleton<LineCircleIntersectAlgFactory>

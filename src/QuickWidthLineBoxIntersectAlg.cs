@@ -11,11 +11,16 @@ public class QuickWidthLineBoxIntersectAlg : ACSingleton<QuickWidthLineBoxInters
 
         var slgb = LineBoxIntersectAlgFactory.instance.Get(ELineBoxIntersectAlgType.Quick);
 
-        // Only the two edges are tested, and intersector is the point found on whichever edge hit.
+        // The edges are tested first, and intersector is the point found on whichever edge hit. The
+        // middle line with the box grown by half the width covers boxes inside the strip.
         if (slgb.Intersect(start + d, end + d, width, min, max, out intersector))
             return true;
 
         if (slgb.Intersect(start - d, end - d, width, min, max, out intersector))
+            return true;
+
+        var h = new FixedMath.Vector2F(width * FixedMath.Fix32.Half, width * FixedMath.Fix32.Half);
+        if (slgb.Intersect(start, end, width, min - h, max + h, out intersector))
             return true;
 
 

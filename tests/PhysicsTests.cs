@@ -108,5 +108,12 @@ public class PhysicsTests
         // The plain quick test no longer treats a horizontal segment as an endless line.
         ILineCircleIntersectAlg quick = LineCircleIntersectAlgFactory.instance.Get(ELineCircleIntersectAlgType.Quick);
         Assert.False(quick.Intersect(start, end, 0, new Vector2F(10, Fix32.Half), Fix32.One, out hit));
+        // A box smaller than the strip, between its edges, is hit too.
+        Assert.True(alg.Intersect(start, end, 2, new DBoxCollider(new Vector2F((Fix32)1.8, (Fix32)0.3), new Vector2F((Fix32)2.2, (Fix32)0.6)), out hit));
+        // The exact test reports a crossing, at the middle of its chord.
+        ILineCircleIntersectAlg exact = LineCircleIntersectAlgFactory.instance.Get(ELineCircleIntersectAlgType.Normal);
+        Assert.True(exact.Intersect(start, end, 0, new Vector2F(2, 1), 2, out hit));
+        Assert.Equal(new Vector2F(2, 0), hit);
+        Assert.False(exact.Intersect(start, end, 0, new Vector2F(2, 3), 2, out hit));
     }
 }
