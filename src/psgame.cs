@@ -31,11 +31,12 @@ public class spaceObj : MonoBehaviour
     public float detectRad = 2f;  //探测半径
 
     /// <summary>
-    /// Marks every entity already in the cell for a neighbour refresh.
+    /// Joins the cell's list and marks every entity in the cell for a neighbour refresh.
     /// </summary>
     public virtual void spaceRegist(navunit nv)
     {
 		if(notinSpace)	return;
+        nv.entlist.Add(this);
         for (int i = 0; i < nv.entlist.Count; i++)
         {
             nv.entlist[i].noticeRefresh();
@@ -45,6 +46,7 @@ public class spaceObj : MonoBehaviour
     public virtual void spaceUnRegist(navunit nv)
     {
 		if(notinSpace)	return;
+        nv.entlist.Remove(this);
         for (int i = 0; i < nv.entlist.Count; i++)
         {
             nv.entlist[i].noticeRefresh();
@@ -142,16 +144,16 @@ public class spaceObj : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns Atan angles in radians, each in (-π/2, π/2), taken in sphereTrans local space
-    /// relative to center.
+    /// Returns Atan2 angles in degrees, each in [0, 360] to match the 360/count cells, taken in
+    /// sphereTrans local space relative to center.
     /// </summary>
     public UnityEngine.Vector3 cvtSpherePos(Vector3 ps)
     {
         Vector3 ret = ps - mgr.center;
         ret = mgr.sphereTrans.InverseTransformVector(ret);
 
-        float x = UnityEngine.Mathf.Atan(ret.y / ret.x);
-        float y = Mathf.Atan(ret.y / ret.z);
+        float x = UnityEngine.Mathf.Atan2(ret.y, ret.x) * Mathf.Rad2Deg + 180f;
+        float y = Mathf.Atan2(ret.y, ret.z) * Mathf.Rad2Deg + 180f;
 
         return new Vector3(x,0f,y);
     
