@@ -66,9 +66,8 @@ public class Condition {
 			
 		}
 		else if(CondiTionType == Skill.ConditionEnum.onHPChange) {
-			// Exact equality on the health ratio, so this holds only at that precise fraction,
-			// e.g. 50/100 against 0.5.
-			bool b = caster.life/caster.lifeMax == mConfig.param1;
+			// Holds while the health ratio is at or below the fraction, e.g. 40/100 against 0.5.
+			bool b = caster.life/caster.lifeMax <= mConfig.param1;
 			return b;
 		}
 		else if(CondiTionType == Skill.ConditionEnum.onRageChange) {
