@@ -362,7 +362,7 @@ public class AssetBundleLoad
 
     public IEnumerator DownloadResourcesData(Action completeCallBack)
     {
-        string url = string.Empty;
+        string url = Data.UpdataUrl + "/";
  #region url选择
  #if UNITY_IPHONE
          url+="ios/";
@@ -381,7 +381,7 @@ public class AssetBundleLoad
 
         if (www.error == null)
         {
-            string path = Application.persistentDataPath + AssetBundleConfig.RootFolderName;
+            string path = Application.persistentDataPath + "/" + AssetBundleConfig.RootFolderName;
             WriteToFile(path, www.bytes);
             completeCallBack();
         }
